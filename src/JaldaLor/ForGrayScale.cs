@@ -629,4 +629,124 @@ namespace JaldaLor
 		}
 	}
 	#endregion
+	#region 24ビットカラー
+	/// <summary>
+	/// Colour image held in a Bitmap with pixels in B, G, R order. Read keeps the file's depth, so
+	/// ByteSize tells a 24-bit file (3) from others. As with ZalratoMemoryGray, pointers from
+	/// GetMemoryPtr are valid only between LockMemory and UnlockMemory.
+	/// </summary>
+	public class ZalratoMemoryColor : ZalratoMemory
+	{
+		protected Bitmap _bmp;
+		protected System.Drawing.Imaging.BitmapData _img;
+
+		public ZalratoMemoryColor(int x, int y, int bitSize) : base(x, y, bitSize)
+		{
+			m_bColorMemory = true;
+		}
+
+		public override int Create()
+		{
+			if (_bmp != null)
+			{
+				_bmp.Dispose();
+			}
+			if (m_BitSize != 32)
+			{
+				m_BitSize = 24;
+			}
+			_bmp = new Bitmap(m_SizeX, m_SizeY, (m_BitSize == 32) ? System.Drawing.Imaging.PixelFormat.Format32bppArgb
+																   : System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			return 0;
+		}
+
+		public override void Resize(int x, int y)
+		{
+			m_SizeX = x;
+			m_SizeY = y;
+			Create();
+		}
+
+		/// <summary>
+		/// Loads a bmp, png or jpg file into a copy, so the file is not kept open. Returns -1 when
+		/// the file is missing or is not an image.
+		/// </summary>
+		public override int Read(string FileName)
+		{
+			if (!System.IO.File.Exists(FileName))
+			{
+				return -1;
+			}
+			try
+			{
+				using (Bitmap file = new Bitmap(FileName))
+				{
+					Bitmap copy = file.Clone(new Rectangle(0, 0, file.Width, file.Height), file.PixelFormat);
+					if (_bmp != null)
+					{
+						_bmp.Dispose();
+					}
+					_bmp = copy;
+				}
+			}
+			catch (Exception)
+			{
+				return -1;
+			}
+			m_SizeX = _bmp.Width;
+			m_SizeY = _bmp.Height;
+			m_BitSize = Image.GetPixelFormatSize(_bmp.PixelFormat);
+			return 0;
+		}
+
+		/// <summary>
+		/// Grey copy of the same size; each pixel is the plain mean of its B, G and R.
+		/// </summary>
+		public unsafe ZalratoMemoryGray ToGray()
+		{
+			ZalratoMemoryGray gray = new ZalratoMemoryGray(m_SizeX, m_SizeY);
+			System.Drawing.Imaging.BitmapData src = _bmp.LockBits(new Rectangle(0, 0, m_SizeX, m_SizeY),
+									System.Drawing.Imaging.ImageLockMode.ReadOnly,
+									System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			gray.LockMemory();
+			for (int y = 0; y < m_SizeY; y++)
+			{
+				byte* pSrc = (byte*)src.Scan0 + y * src.Stride;
+				byte* pDst = gray.GetMemoryPtr(0, y);
+				for (int x = 0; x < m_SizeX; x++)
+				{
+					*pDst++ = (byte)((pSrc[0] + pSrc[1] + pSrc[2]) / 3);
+					pSrc += 3;
+				}
+			}
+			gray.UnlockMemory();
+			_bmp.UnlockBits(src);
+			return gray;
+		}
+
+		public override unsafe byte* GetMemoryPtr(int x, int y)
+		{
+			byte* pA = (byte*)_img.Scan0;
+			return pA + x * ByteSize + y * _img.Stride;
+		}
+
+		public override void LockMemory()
+		{
+			if (_img == null)
+			{
+				_img = _bmp.LockBits(new Rectangle(0, 0, _bmp.Width, _bmp.Height),
+									System.Drawing.Imaging.ImageLockMode.ReadWrite, _bmp.PixelFormat);
+			}
+		}
+
+		public override void UnlockMemory()
+		{
+			if (_img != null)
+			{
+				_bmp.UnlockBits(_img);
+				_img = null;
+			}
+		}
+	}
+	#endregion
 }

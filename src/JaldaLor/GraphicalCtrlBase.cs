@@ -22,11 +22,11 @@ namespace JaldaLor
         protected Color base_color = Color.Gray;
         protected Color select_color = Color.SkyBlue;
         protected const int GradationRate = 70;
-        protected GraphicalCtrlDefine.enumGradationStyle gradation_style = GraphicalCtrlDefine.enumGradationStyle.Right;
+        protected GraphicalCtrlDefine.enumGradationStyle gradation_style = GraphicalCtrlDefine.enumGradationStyle.enDark;
         protected int corner_round_size = 0;
         private Color line_color = Color.Black;
         int line_width = 1;
-        protected GraphicalCtrlDefine.enumOrientation orientation = GraphicalCtrlDefine.enumOrientation.Vertical;
+        protected GraphicalCtrlDefine.enumOrientation orientation = GraphicalCtrlDefine.enumOrientation.enVertical;
 
         protected GraphicalCtrlDefine.enumShape _shape = GraphicalCtrlDefine.enumShape.Rectangle;
         protected int _hueRate = 100;

@@ -406,7 +406,7 @@ namespace JaldaLor
             //バックグラウンドの描画
             switch (this.Style)
             {
-                case GraphicalCtrlDefine.enumStyle.NormalType:
+                case GraphicalCtrlDefine.enumStyle.Flat:
                     dc.FillRect(dispRect, this.BaseColor);
                     break;
             }

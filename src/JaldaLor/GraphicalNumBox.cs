@@ -275,7 +275,7 @@ namespace JaldaLor
                     ZalratoValueEnum vnum = (ZalratoValueEnum)_value;
                     // In ArrageOnly mode the list is never offered. Double-click stepping is the
                     // only way to change the value.
-                    if (vnum.SettingMode == ZalratoValueEnum.enumSettingMode.ArrageOnly)
+                    if (vnum.SettingMode == ZalratoValueEnum.enSettingMode.Incliment)
                     {
                         return;
                     }

@@ -55,13 +55,13 @@ namespace JaldaLor
 
 
 		//キャスト
-		public static explicit operator System.Drawing.Rectangle( ZalratoRect val ){
+		public static implicit operator System.Drawing.Rectangle( ZalratoRect val ){
 			Rectangle ret = new Rectangle( 
 				val.left , val.top , val.Width() , val.Height() ) ;
 			return ret ;
 		}
 
-		public static explicit operator ZalratoRect( Rectangle val ){
+		public static implicit operator ZalratoRect( Rectangle val ){
 			ZalratoRect ret = new ZalratoRect(
 				val.X , val.Y , val.Right , val.Bottom ) ;
 			return ret ;

@@ -1,5 +1,4 @@
 using System;
-using static GLIB.CLIB;
 
 namespace JaldaLor
 {

@@ -165,7 +165,7 @@ namespace MarkSheetReader
 
 
 			//マークシートの位置観較正
-			int retCalcPos = imgPro.CalcMarkPos(memMono, mw, mh, ref result);
+			imgPro.CalcMarkPos(memMono, mw, mh, ref result);
 		}
 	}
 }

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MarkSheetReader.Tests
+{
+    /// <summary>
+    /// Runs test code on one thread that owns every window, and answers the modal dialogs that
+    /// the program opens, as a user would.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly BlockingCollection<Action> Queue = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(() => { foreach (Action a in Queue.GetConsumingEnumerable()) a(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>Runs the action on the UI thread and waits; its exception is rethrown.</summary>
+        public static void Run(Action action)
+        {
+            ExceptionDispatchInfo error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                Queue.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                    finally { CloseDialogs(); done.Set(); }
+                });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "UI action timed out");
+            }
+            error?.Throw();
+        }
+
+        /// <summary>
+        /// When a form of type T (by name, for the toolkit's own dialogs) is next shown, runs
+        /// answer on it. A failed answer closes the form so that the test does not hang.
+        /// </summary>
+        public static void OnDialog<T>(Action<T> answer, string typeName = null) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Timers.Add(timer);
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible
+                    && (typeName == null || f.GetType().Name == typeName) && !Answered.Contains(f));
+                if (form == null) return;
+                timer.Stop();
+                Answered.Add(form);
+                try { answer(form); }
+                catch (Exception) { form.Close(); throw; }
+            };
+            timer.Start();
+        }
+
+        private static readonly HashSet<Form> Answered = new HashSet<Form>();
+        private static readonly List<System.Windows.Forms.Timer> Timers = new List<System.Windows.Forms.Timer>();
+
+        /// <summary>Answers the next file dialog with path and its OK button.</summary>
+        public static void OnFileDialog(string path)
+        {
+            OnDialog<Form>(f =>
+            {
+                ComboBox name = All(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().OrderBy(c => c.Top).First();
+                name.Text = path;
+                All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            }, "DialogForm");
+        }
+
+        /// <summary>Closes whatever a failed test left open.</summary>
+        private static void CloseDialogs()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                f.Close();
+            }
+            Answered.Clear();
+            foreach (System.Windows.Forms.Timer timer in Timers)
+            {
+                timer.Dispose();
+            }
+            Timers.Clear();
+        }
+
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>A private field of a form, such as one of its controls.</summary>
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        /// <summary>Calls a private method, such as an event handler the designer wires.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            try
+            {
+                return target.GetType().GetMethod(name, Any).Invoke(target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+
+        /// <summary>Clicks a button of a form by its field name.</summary>
+        public static void Click(object form, string button)
+        {
+            Get<Button>(form, button).PerformClick();
+        }
+    }
+}
