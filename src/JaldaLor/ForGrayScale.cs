@@ -668,8 +668,9 @@ namespace JaldaLor
 		}
 
 		/// <summary>
-		/// Loads a bmp, png or jpg file into a copy, so the file is not kept open. Returns -1 when
-		/// the file is missing or is not an image.
+		/// Loads a bmp, png or jpg file into a copy, so the file is not kept open. The file is
+		/// opened as a stream, so its path takes the same forms as other file access. Returns -1
+		/// when the file is missing or is not an image.
 		/// </summary>
 		public override int Read(string FileName)
 		{
@@ -679,7 +680,8 @@ namespace JaldaLor
 			}
 			try
 			{
-				using (Bitmap file = new Bitmap(FileName))
+				using (System.IO.FileStream fs = System.IO.File.OpenRead(FileName))
+				using (Bitmap file = new Bitmap(fs))
 				{
 					Bitmap copy = file.Clone(new Rectangle(0, 0, file.Width, file.Height), file.PixelFormat);
 					if (_bmp != null)

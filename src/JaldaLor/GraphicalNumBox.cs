@@ -273,7 +273,7 @@ namespace JaldaLor
                 else if (_value.GetType() == typeof(ZalratoValueEnum))
                 {
                     ZalratoValueEnum vnum = (ZalratoValueEnum)_value;
-                    // In ArrageOnly mode the list is never offered. Double-click stepping is the
+                    // In Incliment mode the list is never offered. Double-click stepping is the
                     // only way to change the value.
                     if (vnum.SettingMode == ZalratoValueEnum.enSettingMode.Incliment)
                     {

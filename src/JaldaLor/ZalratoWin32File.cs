@@ -127,6 +127,9 @@ namespace JaldaLor
             {
                 directoryPathArray = Directory.GetFiles(szDir, szFind, SearchOption.TopDirectoryOnly);
             }
+            // Files are taken in name order, as Windows lists them, whatever the file system
+            // returns; two-sided reading pairs them by this order.
+            Array.Sort(directoryPathArray, StringComparer.OrdinalIgnoreCase);
 
             foreach (string path in directoryPathArray)
             {

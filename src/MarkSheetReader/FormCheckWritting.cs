@@ -50,6 +50,7 @@ namespace MarkSheetReader
             InitializeComponent();
 
             _setting = setting;
+            _currentID = id;
             _no = no;
 
             //フォーム上の全てのコントロールにハンドラをセット

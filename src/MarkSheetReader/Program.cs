@@ -22,6 +22,9 @@ namespace MarkSheetReader
 			// Recipeフォルダの設定
 			string recipe = GlobalObject.RecipePath;
 			ZalratoFileManager.CheckExistDirectoryAndCreate(recipe);
+
+			// システム設定の読み込み（無い値は初期値）
+			GlobalObject.Instance.SystemData.ReadIni(path);
             
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);

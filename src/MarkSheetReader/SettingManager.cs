@@ -59,7 +59,12 @@ namespace MarkSheetReader
 					// The template is always stored as 24bpp RGB, to match the 24-bit colour
 					// memory that Load reads it into.
 					bmp = SettingManager.ConvertTo24bpp(bmp);
-					bmp.Save(bmpPath);
+					// Written through a stream, so the path takes the same forms as the
+					// FileStream that Load reads it with.
+					using (FileStream fs = new FileStream(bmpPath, FileMode.Create))
+					{
+						bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
+					}
 					bmp.Dispose();
 				}
 				catch (Exception)

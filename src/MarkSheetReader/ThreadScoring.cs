@@ -42,7 +42,7 @@ namespace MarkSheetReader
 			GlobalObject.Instance.ResultList.Clear();
 
 			ZalratoFindFile ZalratoFindFile = new ZalratoFindFile();
-			ZalratoFindFile.FindFile(_folder, "*.jpg", false);
+			ZalratoFindFile.FindFile(_folder, "*.*", false);
 			ZalratoMemoryColor memColor = new ZalratoMemoryColor(1, 1, 24);
 			ZalratoMemoryGray memGray = new ZalratoMemoryGray(1, 1);
 			ZalratoMemoryGray memMono = new ZalratoMemoryGray(1, 1);
