@@ -1,0 +1,172 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using JaldaLor;
+using Xunit;
+
+namespace MarkSheetReader.Tests
+{
+    /// <summary>Job 14: image memories and the processing the mark search rests on.</summary>
+    public class ImageTests
+    {
+        private static unsafe byte Pixel(ZalratoMemory mem, int x, int y)
+        {
+            mem.LockMemory();
+            byte value = *mem.GetMemoryPtr(x, y);
+            mem.UnlockMemory();
+            return value;
+        }
+
+        /// <summary>A white grey memory with a dark rectangle.</summary>
+        private static ZalratoMemoryGray Gray(int width, int height, Rectangle dark)
+        {
+            using (Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.FillRectangle(Brushes.Black, dark);
+                }
+                string file = Path.Combine(Temp.Folder(), "g.bmp");
+                bmp.Save(file, ImageFormat.Bmp);
+                ZalratoMemoryColor color = new ZalratoMemoryColor(1, 1, 24);
+                Assert.Equal(0, color.Read(file));
+                return color.ToGray();
+            }
+        }
+
+        [Fact]
+        public void ColorMemoryReadsA24BitImageAndMakesItsGreyCopy()
+        {
+            string file = Path.Combine(Temp.Folder(), "c.png");
+            using (Bitmap bmp = new Bitmap(4, 3, PixelFormat.Format24bppRgb))
+            {
+                bmp.SetPixel(2, 1, Color.FromArgb(30, 60, 120));
+                bmp.Save(file, ImageFormat.Png);
+            }
+            ZalratoMemoryColor color = new ZalratoMemoryColor(10, 10, 24);
+            Assert.Equal(0, color.Read(file));
+            Assert.Equal(3, color.ByteSize);
+            Assert.Equal(4, color.GetSizeX());
+            Assert.Equal(3, color.GetSizeY());
+
+            ZalratoMemoryGray gray = color.ToGray();
+            Assert.Equal(4, gray.GetSizeX());
+            Assert.Equal(70, Pixel(gray, 2, 1));
+            Assert.Equal(0, Pixel(gray, 0, 0));
+        }
+
+        [Fact]
+        public void AnImageOfAnotherDepthIsToldApartAndAFileThatIsNoImageFails()
+        {
+            string folder = Temp.Folder();
+            using (Bitmap bmp = new Bitmap(4, 3, PixelFormat.Format8bppIndexed))
+            {
+                bmp.Save(Path.Combine(folder, "8.bmp"), ImageFormat.Bmp);
+            }
+            File.WriteAllText(Path.Combine(folder, "text.bmp"), "not an image");
+            ZalratoMemoryColor color = new ZalratoMemoryColor(10, 10, 24);
+
+            Assert.Equal(0, color.Read(Path.Combine(folder, "8.bmp")));
+            Assert.Equal(1, color.ByteSize);
+            Assert.Equal(-1, color.Read(Path.Combine(folder, "text.bmp")));
+            Assert.Equal(-1, color.Read(Path.Combine(folder, "missing.bmp")));
+        }
+
+        [Fact]
+        public void ProjectionsFindADrawnDarkBarWhereItWasDrawn()
+        {
+            ZalratoMemoryGray gray = Gray(100, 50, new Rectangle(40, 10, 5, 30));
+            ZalratoHistgram hist = new ZalratoHistgram();
+
+            hist.MakeProjectionCountX(gray, new ZalratoRect(30, 0, 59, 49), 128, 0, 0);
+            Assert.Equal(30, hist.GetSize());
+            Assert.Equal(0, hist.GetData(9));
+            Assert.Equal(30, hist.GetData(10));
+            Assert.Equal(30, hist.GetData(14));
+            Assert.Equal(0, hist.GetData(15));
+
+            // A rectangle reaching past the image keeps its indexes; outside pixels add nothing.
+            hist.MakeProjectionCountY(gray, new ZalratoRect(40, -10, 44, 59), 128, 0, 0);
+            Assert.Equal(70, hist.GetSize());
+            Assert.Equal(0, hist.GetData(19));
+            Assert.Equal(5, hist.GetData(20));
+            Assert.Equal(0, hist.GetData(50));
+
+            hist.MakeProjectionSumX(gray, new ZalratoRect(0, 0, 99, 9), 255, 0, 0);
+            Assert.Equal(2550, hist.GetData(40));
+
+            hist.MakeHistGram(gray, gray.GetRect(), 0, 255, 0);
+            Assert.Equal(150, hist.GetData(0));
+            Assert.Equal(4850, hist.GetData(255));
+        }
+
+        [Fact]
+        public void AxisConverterMapsTheCornersOfOneRectangleOntoTheOther()
+        {
+            ZalratoAxisConverter cnv = new ZalratoAxisConverter();
+            cnv.SetRectSrc(new Rectangle(0, 0, 200, 100));
+            cnv.SetRectDst(new Rectangle(10, 20, 50, 25));
+            Assert.Equal(new Point(10, 20), cnv.Go(new Point(0, 0)));
+            Assert.Equal(new Point(60, 45), cnv.Go(new Point(200, 100)));
+            Assert.Equal(new Point(35, 32), cnv.Go(new Point(100, 50)));
+
+            ZalratoRect rect = cnv.Go(new ZalratoRect(0, 0, 200, 100));
+            Assert.Equal(new Rectangle(10, 20, 51, 26), rect.GetRectangle());
+        }
+
+        [Fact]
+        public void LabellingFindsEachDarkBlobWithItsSizeAndCentre()
+        {
+            ZalratoMemoryGray gray = Gray(60, 40, new Rectangle(5, 5, 10, 8));
+            Assert.Equal(0, Pixel(gray, 5, 5));
+            ZalratoRegion region = new ZalratoRegion();
+            region.Create(gray, new ZalratoRect(0, 0, 60, 40), 0, 128);
+            region.Labeling(false);
+
+            Assert.Equal(1, region.GetProbCount());
+            ZalratoProb prob = region.GetProbListPtr().GetAt(0);
+            Assert.Equal(80, prob.GetPixCount());
+            Assert.Equal(new Point(9, 8), prob.GetRect().CenterPoint());
+        }
+
+        [Fact]
+        public void RotationTurnsTheImageAboutItsCentreAndMeasuringFindsTheEdge()
+        {
+            ZalratoMemoryGray src = Gray(101, 101, new Rectangle(60, 50, 1, 1));
+            ZalratoMemoryGray dst = new ZalratoMemoryGray(1, 1);
+            ZalratoTransformMemory.RotateAngle(src, dst, 90, 255);
+            Assert.Equal(0, Pixel(dst, 50, 60));
+            Assert.Equal(255, Pixel(dst, 60, 50));
+
+            ZalratoMemoryGray edge = Gray(100, 10, new Rectangle(40, 0, 60, 10));
+            ZalratoMeasureMemory measure = new ZalratoMeasureMemory();
+            measure.SetThreshold(128);
+            measure.SetSearchTarget_Dark();
+            Assert.Equal(40, measure.SearchEdge(edge, new ZalratoRect(0, 0, 99, 9)));
+        }
+
+        [Fact]
+        public void BinaryTurnsAGreyMemoryBlackAndWhiteAndTheDcDraws()
+        {
+            ZalratoMemoryGray gray = Gray(10, 10, new Rectangle(0, 0, 5, 10));
+            gray.LockMemory();
+            unsafe { *gray.GetMemoryPtr(7, 7) = 100; *gray.GetMemoryPtr(8, 8) = 200; }
+            gray.UnlockMemory();
+            new ZalratoMemoryFilterGray().Binary(gray, gray.GetRect(), 150, true);
+            Assert.Equal(0, Pixel(gray, 7, 7));
+            Assert.Equal(255, Pixel(gray, 8, 8));
+            Assert.Equal(0, Pixel(gray, 0, 0));
+
+            using (Bitmap bmp = new Bitmap(20, 20))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Graphics graphics = g;
+                ZalratoDC dc = new ZalratoDC(ref graphics);
+                dc.FillRect(new Rectangle(5, 5, 10, 10), Color.Red);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(10, 10).ToArgb());
+                Assert.Equal(0, bmp.GetPixel(1, 1).ToArgb());
+            }
+        }
+    }
+}
