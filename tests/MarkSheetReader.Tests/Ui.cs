@@ -22,7 +22,11 @@ namespace MarkSheetReader.Tests
 
         static Ui()
         {
-            Thread thread = new Thread(() => { foreach (Action a in Queue.GetConsumingEnumerable()) a(); });
+            Thread thread = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => Fail(e.Exception);
+                foreach (Action a in Queue.GetConsumingEnumerable()) a();
+            });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -37,10 +41,10 @@ namespace MarkSheetReader.Tests
                 Queue.Add(() =>
                 {
                     try { action(); }
-                    catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
-                    finally { CloseDialogs(); done.Set(); }
+                    catch (Exception e) { Fail(e); }
+                    finally { CloseDialogs(); error = failure; failure = null; done.Set(); }
                 });
-                Assert.True(done.Wait(TimeSpan.FromSeconds(120)), "UI action timed out");
+                Assert.True(done.Wait(TimeSpan.FromSeconds(60)), "UI action timed out");
             }
             error?.Throw();
         }
@@ -61,9 +65,17 @@ namespace MarkSheetReader.Tests
                 timer.Stop();
                 Answered.Add(form);
                 try { answer(form); }
-                catch (Exception) { form.Close(); throw; }
+                catch (Exception error) { Fail(error); form.Close(); }
             };
             timer.Start();
+        }
+
+        private static ExceptionDispatchInfo failure;
+
+        /// <summary>Keeps the first failure of a test, to rethrow when its UI action ends.</summary>
+        private static void Fail(Exception e)
+        {
+            if (failure == null) failure = ExceptionDispatchInfo.Capture(e);
         }
 
         private static readonly HashSet<Form> Answered = new HashSet<Form>();
@@ -124,6 +136,14 @@ namespace MarkSheetReader.Tests
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
             }
+        }
+
+        /// <summary>Presses and releases an owner-drawn button, which raises its OnClickEvent.</summary>
+        public static void Press(Control button)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, button.Width / 2, button.Height / 2, 0);
+            Call(button, "OnMouseDown", e);
+            Call(button, "OnMouseUp", e);
         }
 
         /// <summary>Clicks a button of a form by its field name.</summary>

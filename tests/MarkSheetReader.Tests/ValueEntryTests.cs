@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using JaldaLor;
+using Xunit;
+
+namespace MarkSheetReader.Tests
+{
+    /// <summary>Job 12: value entry from the number boxes into the library's input dialogs.</summary>
+    public class ValueEntryTests
+    {
+        private static readonly string[,] PadKeys = { { "7", "8", "9", "+" }, { "4", "5", "6", "-" }, { "1", "2", "3", "*" }, { "0", ".", "=", "/" } };
+
+        /// <summary>Releases the mouse over a key of the number pad.</summary>
+        private static void Press(GraphicalNumPad pad, string keys)
+        {
+            foreach (char key in keys)
+            {
+                for (int row = 0; row < 4; row++)
+                    for (int col = 0; col < 4; col++)
+                        if (PadKeys[row, col] == key.ToString())
+                            Ui.Call(pad, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (2 * col + 1) * pad.Width / 8, (2 * row + 1) * pad.Height / 8, 0));
+            }
+        }
+
+        /// <summary>Shows a form holding number boxes for the values, and returns the boxes.</summary>
+        private static List<GraphicalNumBox> Boxes(Form form, params ZalratoValueBase[] values)
+        {
+            GraphicalNumBoxs boxs = new GraphicalNumBoxs { Dock = DockStyle.Fill };
+            form.Controls.Add(boxs);
+            form.Size = new Size(500, 300);
+            form.Show();
+            boxs.Set(1, values.Length, new List<ZalratoValueBase>(values));
+            return Ui.Get<List<GraphicalNumBox>>(boxs, "_listNumBox");
+        }
+
+        [Fact]
+        public void ANumberIsTypedAsACalculationAndAnOutOfRangeOneIsWarnedOff()
+        {
+            ZalratoValueInt value = new ZalratoValueInt("閾値", "Data", "T", 100, 0, 5);
+            string warning = null, shown = null;
+            Ui.Run(() =>
+            {
+                List<GraphicalNumBox> boxes = Boxes(new Form(), value);
+                Ui.OnDialog<GraphicalFormInputNumber>(f =>
+                {
+                    Press(Ui.Get<GraphicalNumPad>(f, "numPad"), "12+3*2=");
+                    shown = Ui.Get<TextBox>(f, "textNumber").Text;
+                    Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
+                });
+                Ui.Press(boxes[0]);
+                Assert.Equal(18, value.GetValue());
+
+                Ui.OnDialog<GraphicalFormInputNumber>(f =>
+                {
+                    Ui.OnDialog<GraphicalFormWarning>(w =>
+                    {
+                        warning = Ui.Get<GraphicalStatic>(w, "stMessage").Caption;
+                        Ui.Get<GraphicalButton>(w, "btnOK").PerformClick();
+                    });
+                    Press(Ui.Get<GraphicalNumPad>(f, "numPad"), "200");
+                    Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
+                    Assert.True(f.Visible);
+                    Ui.Get<GraphicalButton>(f, "btnCancel").PerformClick();
+                });
+                Ui.Press(boxes[0]);
+            });
+            Assert.Equal("18", shown);
+            Assert.Equal("値が範囲外です", warning);
+            Assert.Equal(18, value.GetValue());
+        }
+
+        [Fact]
+        public void TextAndChoiceBoxesOpenTheKeyboardAndTheList()
+        {
+            ZalratoString text = new ZalratoString("保存先", "Data", "S", "old");
+            ZalratoValueEnum choice = new ZalratoValueEnum("色", "Data", "C", 3, 0, new[] { "赤", "緑", "青" }, ZalratoValueEnum.enSettingMode.List);
+            Ui.Run(() =>
+            {
+                List<GraphicalNumBox> boxes = Boxes(new Form(), text, choice);
+                Ui.OnDialog<GraphicalFormInputText>(f =>
+                {
+                    Assert.Equal("old", Ui.Get<TextBox>(f, "textInput").Text);
+                    Ui.Get<TextBox>(f, "textInput").Text = "D:\\scans";
+                    Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
+                });
+                Ui.Press(boxes[0]);
+
+                Ui.OnDialog<GraphicalFormSelectItem>(f =>
+                {
+                    Ui.Get<GraphicalListView>(f, "list").SetSelectIndex(2);
+                    Ui.Press(Ui.Get<GraphicalButton>(f, "btnOK"));
+                });
+                Ui.Press(boxes[1]);
+            });
+            Assert.Equal("D:\\scans", text.String);
+            Assert.Equal(2, choice.GetValue());
+            Assert.Equal("青", choice.ToString());
+        }
+
+        [Fact]
+        public void CalculationsKeepOperatorPrecedenceAndMalformedOnesAreRefused()
+        {
+            Assert.Equal(18, ZalratoStringManager.Calculate("12+3*2"));
+            Assert.Equal(4, ZalratoStringManager.Calculate("10 - 2*3"));
+            Assert.Equal(2, ZalratoStringManager.Calculate("8/2/2"));
+            Assert.Equal(-6, ZalratoStringManager.Calculate("2*-3"));
+            Assert.Equal(8.5, ZalratoStringManager.Calculate("5--3.5"));
+            foreach (string bad in new[] { "12+", "1++2", "2a", "", "1 2" })
+            {
+                Assert.False(ZalratoStringManager.CheckCulcString(bad), bad);
+            }
+            Assert.True(ZalratoStringManager.CheckNum("-1.5"));
+            Assert.False(ZalratoStringManager.CheckNum("1+2"));
+        }
+    }
+}
