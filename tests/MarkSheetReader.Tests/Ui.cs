@@ -40,9 +40,10 @@ namespace MarkSheetReader.Tests
             {
                 Queue.Add(() =>
                 {
+                    System.Windows.Forms.Timer watchdog = Watchdog();
                     try { action(); }
                     catch (Exception e) { Fail(e); }
-                    finally { CloseDialogs(); error = failure; failure = null; done.Set(); }
+                    finally { watchdog.Dispose(); CloseDialogs(); error = failure; failure = null; done.Set(); }
                 });
                 Assert.True(done.Wait(TimeSpan.FromSeconds(60)), "UI action timed out");
             }
@@ -90,6 +91,27 @@ namespace MarkSheetReader.Tests
                 name.Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             }, "DialogForm");
+        }
+
+        /// <summary>Fails the test and closes a modal dialog that no answer took within 10 s.</summary>
+        private static System.Windows.Forms.Timer Watchdog()
+        {
+            Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (!seen.ContainsKey(f)) seen[f] = DateTime.Now;
+                    else if (DateTime.Now - seen[f] > TimeSpan.FromSeconds(10))
+                    {
+                        Fail(new Exception("unanswered dialog " + f.GetType().Name));
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>Closes whatever a failed test left open.</summary>
