@@ -806,6 +806,7 @@ namespace MarkSheetReader
                 newSetting.Name = fileName;
                 // Values are copied field by field into the existing _setting instead of replacing
                 // it. Any Setting field not listed here keeps its previous value.
+                _setting.Name = newSetting.Name;
                 _setting.EdgePix = newSetting.EdgePix;
                 _setting.GapX = newSetting.GapX;
                 _setting.GapY = newSetting.GapY;
