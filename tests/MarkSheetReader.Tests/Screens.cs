@@ -1,5 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
+using JaldaLor;
 
 namespace MarkSheetReader.Tests
 {
@@ -38,6 +39,20 @@ namespace MarkSheetReader.Tests
         public static void Mouse(FormSetting form, string what, MouseButtons button, int x, int y)
         {
             Ui.Call(Ui.Get<PictureBox>(form, "picDocument"), "OnMouse" + what, new MouseEventArgs(button, 1, x, y, 0));
+        }
+
+        private static readonly string[,] PadKeys = { { "7", "8", "9", "+" }, { "4", "5", "6", "-" }, { "1", "2", "3", "*" }, { "0", ".", "=", "/" } };
+
+        /// <summary>Releases the mouse over a key of the number pad.</summary>
+        public static void Type(GraphicalNumPad pad, string keys)
+        {
+            foreach (char key in keys)
+            {
+                for (int row = 0; row < 4; row++)
+                    for (int col = 0; col < 4; col++)
+                        if (PadKeys[row, col] == key.ToString())
+                            Ui.Call(pad, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (2 * col + 1) * pad.Width / 8, (2 * row + 1) * pad.Height / 8, 0));
+            }
         }
     }
 }

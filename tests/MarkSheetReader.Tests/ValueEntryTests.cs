@@ -10,20 +10,6 @@ namespace MarkSheetReader.Tests
     /// <summary>Job 12: value entry from the number boxes into the library's input dialogs.</summary>
     public class ValueEntryTests
     {
-        private static readonly string[,] PadKeys = { { "7", "8", "9", "+" }, { "4", "5", "6", "-" }, { "1", "2", "3", "*" }, { "0", ".", "=", "/" } };
-
-        /// <summary>Releases the mouse over a key of the number pad.</summary>
-        private static void Press(GraphicalNumPad pad, string keys)
-        {
-            foreach (char key in keys)
-            {
-                for (int row = 0; row < 4; row++)
-                    for (int col = 0; col < 4; col++)
-                        if (PadKeys[row, col] == key.ToString())
-                            Ui.Call(pad, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (2 * col + 1) * pad.Width / 8, (2 * row + 1) * pad.Height / 8, 0));
-            }
-        }
-
         /// <summary>Shows a form holding number boxes for the values, and returns the boxes.</summary>
         private static List<GraphicalNumBox> Boxes(Form form, params ZalratoValueBase[] values)
         {
@@ -45,7 +31,7 @@ namespace MarkSheetReader.Tests
                 List<GraphicalNumBox> boxes = Boxes(new Form(), value);
                 Ui.OnDialog<GraphicalFormInputNumber>(f =>
                 {
-                    Press(Ui.Get<GraphicalNumPad>(f, "numPad"), "12+3*2=");
+                    Screens.Type(Ui.Get<GraphicalNumPad>(f, "numPad"), "12+3*2=");
                     shown = Ui.Get<TextBox>(f, "textNumber").Text;
                     Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
                 });
@@ -59,7 +45,7 @@ namespace MarkSheetReader.Tests
                         warning = Ui.Get<GraphicalStatic>(w, "stMessage").Caption;
                         Ui.Get<GraphicalButton>(w, "btnOK").PerformClick();
                     });
-                    Press(Ui.Get<GraphicalNumPad>(f, "numPad"), "200");
+                    Screens.Type(Ui.Get<GraphicalNumPad>(f, "numPad"), "200");
                     Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
                     Assert.True(f.Visible);
                     Ui.Get<GraphicalButton>(f, "btnCancel").PerformClick();
