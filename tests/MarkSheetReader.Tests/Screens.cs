@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using JaldaLor;
 
@@ -39,6 +44,54 @@ namespace MarkSheetReader.Tests
         public static void Mouse(FormSetting form, string what, MouseButtons button, int x, int y)
         {
             Ui.Call(Ui.Get<PictureBox>(form, "picDocument"), "OnMouse" + what, new MouseEventArgs(button, 1, x, y, 0));
+        }
+
+        /// <summary>Saves a recipe of the sheet layout, as 設定 would, under name.</summary>
+        public static void Recipe(string name, Setting setting)
+        {
+            using (Bitmap image = Sheet.Draw(Sheet.All(0)))
+            {
+                SettingManager.Save(name, setting, image, false);
+            }
+        }
+
+        /// <summary>
+        /// In 読取: chooses the folder and the recipes (by their place in the list), starts, and
+        /// waits while the form's timer shows the reading; returns the step messages it showed.
+        /// </summary>
+        public static List<string> Read(FormScoring form, string folder, params int[] recipes)
+        {
+            Ui.OnFileDialog(Path.Combine(folder, "SelectFolder"));
+            Ui.Click(form, "btnSelectFolder");
+            for (int i = 0; i < recipes.Length; i++)
+            {
+                int index = recipes[i];
+                Ui.OnDialog<FormSelectSetting>(f =>
+                {
+                    Ui.Get<ListBox>(f, "listRecipe").SelectedIndex = index;
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(form, i == 0 ? "btnSelectRecipe" : "btnSelectRecipe2");
+            }
+            Ui.Click(form, "btnStart");
+            List<string> steps = new List<string>();
+            Label step = Ui.Get<Label>(form, "lblStepMsg");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!Ui.Get<Button>(form, "btnStart").Enabled || Ui.Get<ListView>(form, "listScore").Items.Count == 0)
+            {
+                if (DateTime.Now > end) throw new TimeoutException("reading did not end");
+                Application.DoEvents();
+                Thread.Sleep(20);
+                if (steps.Count == 0 || steps[steps.Count - 1] != step.Text) steps.Add(step.Text);
+            }
+            return steps;
+        }
+
+        /// <summary>The texts of a list view's rows.</summary>
+        public static string[] Rows(ListView view)
+        {
+            return view.Items.Cast<ListViewItem>()
+                .Select(item => string.Join(",", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
         }
 
         private static readonly string[,] PadKeys = { { "7", "8", "9", "+" }, { "4", "5", "6", "-" }, { "1", "2", "3", "*" }, { "0", ".", "=", "/" } };

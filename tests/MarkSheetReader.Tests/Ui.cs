@@ -64,7 +64,11 @@ namespace MarkSheetReader.Tests
                     && (typeName == null || f.GetType().Name == typeName) && !Answered.Contains(f));
                 if (form == null) return;
                 timer.Stop();
+                // A dialog object may be shown again later, such as a form's own file dialog.
                 Answered.Add(form);
+                EventHandler hidden = null;
+                hidden = (o, e2) => { if (!form.Visible) { Answered.Remove(form); form.VisibleChanged -= hidden; } };
+                form.VisibleChanged += hidden;
                 try { answer(form); }
                 catch (Exception error) { Fail(error); form.Close(); }
             };
@@ -87,6 +91,14 @@ namespace MarkSheetReader.Tests
         {
             OnDialog<Form>(f =>
             {
+                // Mono's dialog makes thumbnails of the images it lists on a thread that waits on
+                // this one while holding a lock that the Open button takes: let it finish first.
+                DateTime end = DateTime.Now.AddSeconds(1.5);
+                while (DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
                 ComboBox name = All(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().OrderBy(c => c.Top).First();
                 name.Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();

@@ -53,15 +53,19 @@ namespace MarkSheetReader.Tests
         [Fact]
         public void ThreadRunsMainInTheBackgroundAndReturnsToItsInitialState()
         {
-            foreach (bool fail in new[] { false, true })
+            // The thread keeps a Form as its lock, so it is made where the windows are.
+            Ui.Run(() =>
             {
-                CountingThread thread = new CountingThread { Fail = fail };
-                Assert.True(thread.IsStatusInit());
-                thread.ThreadStart();
-                Assert.True(thread.IsStatusBoot());
-                Assert.True(SpinWait.SpinUntil(thread.IsStatusInit, 5000));
-                Assert.Equal(fail ? "broken" : "done", thread.StepMsg);
-            }
+                foreach (bool fail in new[] { false, true })
+                {
+                    CountingThread thread = new CountingThread { Fail = fail };
+                    Assert.True(thread.IsStatusInit());
+                    thread.ThreadStart();
+                    Assert.True(thread.IsStatusBoot());
+                    Assert.True(SpinWait.SpinUntil(thread.IsStatusInit, 5000));
+                    Assert.Equal(fail ? "broken" : "done", thread.StepMsg);
+                }
+            });
         }
 
         [Fact]
