@@ -68,7 +68,14 @@ namespace MarkSheetReader.Tests
                 Ui.OnDialog<GraphicalFormInputText>(f =>
                 {
                     Assert.Equal("old", Ui.Get<TextBox>(f, "textInput").Text);
-                    Ui.Get<TextBox>(f, "textInput").Text = "D:\\scans";
+                    // On the keyboard: Back (column 10, row 0) once, then "k" (column 7, row 2).
+                    GraphicalKeyBoard keys = Ui.Get<GraphicalKeyBoard>(f, "keyBoard");
+                    foreach (Point key in new[] { new Point(10, 0), new Point(7, 2) })
+                    {
+                        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (2 * key.X + 1) * keys.Width / 22, (2 * key.Y + 1) * keys.Height / 8, 0);
+                        Ui.Call(keys, "OnMouseDown", e);
+                        Ui.Call(keys, "OnMouseUp", e);
+                    }
                     Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
                 });
                 Ui.Press(boxes[0]);
@@ -80,7 +87,7 @@ namespace MarkSheetReader.Tests
                 });
                 Ui.Press(boxes[1]);
             });
-            Assert.Equal("D:\\scans", text.String);
+            Assert.Equal("olk", text.String);
             Assert.Equal(2, choice.GetValue());
             Assert.Equal("青", choice.ToString());
         }
