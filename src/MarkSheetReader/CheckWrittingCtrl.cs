@@ -132,12 +132,14 @@ namespace MarkSheetReader
 
 
         /// <summary>
-        /// Shows a clone, so the caller keeps ownership of the passed bitmap; a null bitmap throws
-        /// here.
+        /// Shows a clone, so the caller keeps ownership of the passed bitmap; a null bitmap shows
+        /// none. The clone shown before is released.
         /// </summary>
         public void setBitmap(Bitmap bmp)
         {
-            picWritting.Image = (Bitmap)bmp.Clone();
+            Image old = picWritting.Image;
+            picWritting.Image = (Bitmap)bmp?.Clone();
+            old?.Dispose();
             picWritting.Update();
         }
 
@@ -152,6 +154,7 @@ namespace MarkSheetReader
             set
             {
                 _bVisibleJudge = value;
+                picWritting.Invalidate();
                 Invalidate();
             }
         }
@@ -288,6 +291,10 @@ namespace MarkSheetReader
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                picWritting.Image?.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -90,8 +90,16 @@ namespace MarkSheetReader
         private new void Refresh()
         {
             resultListChoice.Clear();
+            foreach (var item in _list)
+            {
+                item.Bitmap?.Dispose();
+            }
             _list.Clear();
             _listSort.Clear();
+            foreach (Control item in panel1.Controls.Cast<Control>().ToList())
+            {
+                item.Dispose();
+            }
             panel1.Controls.Clear();
 
             List<Result> resultList = GlobalObject.Instance.ResultList.RawData;
@@ -240,9 +248,13 @@ namespace MarkSheetReader
             {
                 return;
             }
-            // The first bitmap sets the tile size for all tiles. Its scale is width-driven: on a
-            // 1112-wide panel with 2 per row, each tile is 1112/2-10 = 546 wide.
-            Bitmap bitmap = list[0].Bitmap;
+            // The first bitmap sets the tile size for all tiles; an empty crop has none. Its scale
+            // is width-driven: on a 1112-wide panel with 2 per row, each tile is 1112/2-10 = 546 wide.
+            Bitmap bitmap = list.Select(item => item.Bitmap).FirstOrDefault(item => item != null);
+            if (bitmap == null)
+            {
+                return;
+            }
             int sizeX = panel1.Width / _imageNum - 10;
             double mag = (double)sizeX / (double)bitmap.Width;
             int sizeY = (int)(mag * bitmap.Height);
@@ -752,8 +764,8 @@ namespace MarkSheetReader
 
         private void btnNextQuestion_Click(object sender, EventArgs e)
         {
-            // This bound uses the setting's list, which has the same length as the cloned list.
-            if (_currentID < _setting.QuestionList.Count - 1)
+            // This bound uses the cloned list, which a question added to the setting does not lengthen.
+            if (_currentID < _questionListTmp.Count - 1)
             {
                 toSetting();
                 _currentID++;

@@ -116,18 +116,17 @@ namespace MarkSheetReader
 
         /// <summary>
         /// The column layout comes from the result at index ansNo: 0 is the first sheet's front and
-        /// 1 is its back. Each part gets as many columns as that result has answers. If no results
-        /// exist yet, the method returns and the existing columns stay unchanged.
+        /// 1 is its back. Each part gets as many columns as that result has answers. If that result
+        /// does not exist, such as the back of a folder of one image, the method returns and the
+        /// existing columns stay unchanged.
         /// </summary>
         private void makeHeader(ListView listView, Setting setting, int ansNo)
         {
-            if (GlobalObject.Instance.ResultList.Count == 0)
+            if (GlobalObject.Instance.ResultList.Count <= ansNo)
             {
                 return;
             }
 
-            // In two-sided mode, index 1 must exist, so the first sheet's back must already have
-            // been read.
             Result result = GlobalObject.Instance.ResultList[ansNo];
 
             listView.FullRowSelect = true;
@@ -302,9 +301,9 @@ namespace MarkSheetReader
                 return;
             }
 
-            // Only the front setting is required. _setting2 may still be null here and is passed
-            // on as it is.
-            if (_settingName == "")
+            // Two-sided reading needs the back setting too; one-sided reading passes a null
+            // _setting2 on as it is.
+            if (_settingName == "" || (_bBoth && _settingName2 == ""))
             {
                 using (FormMessage form = new FormMessage("エラー", "設定を選択してください"))
                 {
@@ -445,8 +444,9 @@ namespace MarkSheetReader
             }
 
             ComboBox cmb = this.getCombo(iSetting);
-            // A setting with no written questions stops here, before the combo index is used.
-            if (this.getSetting(iSetting).QuestionList.Count == 0)
+            // A setting not chosen yet, or one with no written questions, stops here, before the
+            // combo index is used.
+            if (this.getSetting(iSetting) == null || this.getSetting(iSetting).QuestionList.Count == 0)
             {
                 using (GraphicalFormMessageBox form = new GraphicalFormMessageBox("記述問題はありません"))
                 {

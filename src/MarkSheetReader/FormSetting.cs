@@ -141,8 +141,11 @@ namespace MarkSheetReader
                 TreeNode node = treeViewArea.SelectedNode;
                 if (node != null)
                 {
-                    // For a part node this reads the part number, not its section. Callers that
-                    // need the section of a part read it from the parent node.
+                    // For a part node the section is read from its parent node.
+                    if (node.Parent != null)
+                    {
+                        node = node.Parent;
+                    }
                     string sName = node.Text.Substring(node.Text.Length - 1);
                     index = int.Parse(sName) - 1;
                 }
@@ -926,7 +929,7 @@ namespace MarkSheetReader
                 {
                     int areatype = selectAreaType;
                     var index = currentSection;
-                    if (index <= 0)
+                    if (index < 0)
                     {
                         return;
                     }
@@ -1427,6 +1430,7 @@ namespace MarkSheetReader
                 {
                     area.PartRectList.RemoveAt(area.PartRectList.Count - 1);
                 }
+                dispTreeView();
             }
         }
 

@@ -58,7 +58,9 @@ namespace MarkSheetReader
 					Bitmap bmp = new Bitmap(img);
 					// The template is always stored as 24bpp RGB, to match the 24-bit colour
 					// memory that Load reads it into.
+					Bitmap copy = bmp;
 					bmp = SettingManager.ConvertTo24bpp(bmp);
+					copy.Dispose();
 					// Written through a stream, so the path takes the same forms as the
 					// FileStream that Load reads it with.
 					using (FileStream fs = new FileStream(bmpPath, FileMode.Create))

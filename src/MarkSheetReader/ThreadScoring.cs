@@ -65,16 +65,21 @@ namespace MarkSheetReader
 					int retImgLoad = memColor.Read(filepath);
 					if (retImgLoad != 0)
 					{
-						SetError("ファイル読み込み失敗:" + filepath);
+						// The file is recorded as failed and not searched: memColor still holds
+						// the previous image.
+						ErrorMsg = "ファイル読み込み失敗:" + filepath;
+						result.Fail = true;
 					}
-					memGray = memColor.ToGray();
-					memMono.Resize(memGray.GetSizeX(), memGray.GetSizeY());
-					if (_bBothSides)
+					else
 					{
-							// Files alternate front and back by their position in the search
-							// order: even indexes use setting1, odd ones setting2. One missing
+						memGray = memColor.ToGray();
+						memMono.Resize(memGray.GetSizeX(), memGray.GetSizeY());
+						if (_bBothSides)
+						{
+							// Images alternate front and back by their place among the images read
+							// so far: even places use setting1, odd ones setting2. One missing
 							// image shifts every later pair.
-							if ((ii % 2) == 0)
+							if ((GlobalObject.Instance.ResultList.Count % 2) == 0)
 							{
 								//表です
 								ProcSearch(memGray, memMono, _setting1, result);
@@ -84,11 +89,11 @@ namespace MarkSheetReader
 								//裏です
 								ProcSearch(memGray, memMono, _setting2, result);
 							}
-						
-					}
-					else
-					{
-						ProcSearch(memGray, memMono, _setting1, result);
+						}
+						else
+						{
+							ProcSearch(memGray, memMono, _setting1, result);
+						}
 					}
 					// Set after ProcSearch, so failed sheets are still named and every file adds
 					// exactly one result.

@@ -70,6 +70,46 @@ namespace MarkSheetReader.Tests
         }
 
         [Fact]
+        public void AnEmptyCropShowsNoImageAndNextStopsAtTheLastQuestionAfterAnAdd()
+        {
+            string scans = Temp.Folder();
+            Sheet.Save(Sheet.All(0), Path.Combine(scans, "s1.jpg"), 60);
+            Sheet.Save(Sheet.All(0), Path.Combine(scans, "s2.jpg"), 60);
+            string question = null;
+            bool[] images = null;
+            Ui.Run(() =>
+            {
+                Temp.DataFolder();
+                Screens.Recipe("front", Sheet.Recipe());
+                FormScoring form = new FormScoring(false);
+                form.Show();
+                Screens.Read(form, scans, 0);
+                foreach (ResultAnswer answer in GlobalObject.Instance.ResultList[0].SectionList.SelectMany(s => s.PartList).SelectMany(p => p.AnswerList))
+                {
+                    answer.Rect = System.Drawing.Rectangle.Empty;
+                }
+
+                Ui.OnDialog<FormCheckWritting>(f =>
+                {
+                    Panel panel = Ui.Get<Panel>(f, "panel1");
+                    images = panel.Controls.Cast<CheckWrittingCtrl>().Select(c => c.PictureBox.Image != null).ToArray();
+                    Ui.OnDialog<FormSetQuestion>(q =>
+                    {
+                        Ui.Get<NumericUpDown>(q, "numNumber").Value = 2;
+                        Ui.Click(q, "btnOK");
+                    });
+                    Ui.Call(f, "btnAdd_Click", f, System.EventArgs.Empty);
+                    Ui.Call(f, "OnKeyUp", new KeyEventArgs(Keys.Shift | Keys.L));
+                    question = Ui.Get<Label>(f, "lblQuestion").Text;
+                    Ui.Click(f, "btnCancel");
+                });
+                Ui.Click(form, "btnWriting");
+            });
+            Assert.Equal(new[] { false, true }, images);
+            Assert.Equal("問題：1番", question);
+        }
+
+        [Fact]
         public void ARecipeWithNoWrittenQuestionSaysSo()
         {
             string scans = Temp.Folder();

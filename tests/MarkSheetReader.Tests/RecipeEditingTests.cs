@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -112,6 +113,54 @@ namespace MarkSheetReader.Tests
             Assert.Equal("処理画像は外側マークサーチ時作成されます", warning);
             Assert.Equal(0, partsLeft);
             Assert.Equal(0, sectionsLeft);
+        }
+
+        [Fact]
+        public void ClearingAndAddingAPartActOnTheSectionOfTheSelectedNode()
+        {
+            Setting setting = null;
+            int[] parts = null;
+            Rectangle first = Rectangle.Empty, partCleared = Rectangle.Empty, partKept = Rectangle.Empty;
+            int nodesLeft = -1;
+            Ui.Run(() =>
+            {
+                Temp.DataFolder();
+                FormSetting form = Screens.SettingWith(Screens.SheetFile(Sheet.All(0)));
+                setting = Ui.Get<Setting>(form, "_setting");
+                TreeView tree = Ui.Get<TreeView>(form, "treeViewArea");
+                Ui.Click(form, "btnAddSection");
+                Ui.Click(form, "btnAddSection");
+                foreach (Section section in setting.SectionList)
+                {
+                    section.Rect = new Rectangle(10, 10, 50, 50);
+                    section.PartRectList.Add(new Rectangle(20, 20, 10, 10));
+                }
+                Ui.Click(form, "btnAddSection");
+
+                tree.SelectedNode = tree.Nodes[1].Nodes[0];
+                Ui.Click(form, "btnAddArea");
+                parts = setting.SectionList.Select(x => x.PartRectList.Count).ToArray();
+
+                string[] message = new string[1];
+                tree.SelectedNode = tree.Nodes[0];
+                Screens.AnswerMessage(message);
+                Ui.Call(form, "btnClear_Click", form, System.EventArgs.Empty);
+                first = setting.SectionList[0].Rect;
+                tree.SelectedNode = tree.Nodes[1].Nodes[0];
+                Screens.AnswerMessage(message);
+                Ui.Call(form, "btnClear_Click", form, System.EventArgs.Empty);
+                partCleared = setting.SectionList[1].PartRectList[0];
+                partKept = setting.SectionList[0].PartRectList[0];
+
+                tree.SelectedNode = tree.Nodes[1].Nodes[1];
+                Ui.Call(form, "btnDeleteArea_Click", form, System.EventArgs.Empty);
+                nodesLeft = tree.Nodes[1].Nodes.Count;
+            });
+            Assert.Equal(new[] { 1, 2, 0 }, parts);
+            Assert.Equal(Rectangle.Empty, first);
+            Assert.Equal(Rectangle.Empty, partCleared);
+            Assert.Equal(new Rectangle(20, 20, 10, 10), partKept);
+            Assert.Equal(1, nodesLeft);
         }
 
         /// <summary>Mouse positions go through the zoom, so an edge may be off by a pixel or two.</summary>

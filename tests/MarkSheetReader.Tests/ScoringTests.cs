@@ -68,6 +68,8 @@ namespace MarkSheetReader.Tests
             Sheet.Save(Sheet.All(0), Path.Combine(scans, "a2.jpg"));
             Sheet.Save(Sheet.All(1), Path.Combine(scans, "b1.jpg"));
             Sheet.Save(Sheet.All(2), Path.Combine(scans, "b2.jpg"));
+            // A file that is no image takes no place in the pairs.
+            File.WriteAllText(Path.Combine(scans, "a1x.txt"), "");
             string csv = Path.Combine(Temp.Folder(), "both.csv");
             string[] front = null, back = null;
             Ui.Run(() =>
@@ -92,6 +94,66 @@ namespace MarkSheetReader.Tests
             Assert.Equal(string.Join(",", Enumerable.Range(1, 24).Prepend(0).Skip(1).Select(i => i.ToString()).Prepend("ファイル名,通番")), lines[3]);
             Assert.Equal("a1 a2,1," + AnswersA + ",1,1,1,1,1,1,1,1,1,1,1,1,", lines[4]);
             Assert.Equal(6, lines.Length);
+        }
+
+        [Fact]
+        public void AnUnreadableScanIsListedAsFailedAndGradingWithNoRecipeSaysSo()
+        {
+            string scans = Temp.Folder();
+            Sheet.Save(MarksA, Path.Combine(scans, "s1.jpg"));
+            File.WriteAllText(Path.Combine(scans, "s2.jpg"), "not an image");
+            string message = null;
+            string[] rows = null;
+            Ui.Run(() =>
+            {
+                Temp.DataFolder();
+                Screens.Recipe("front", Sheet.Recipe());
+                FormScoring form = new FormScoring(false);
+                form.Show();
+                Ui.OnDialog<JaldaLor.GraphicalFormMessageBox>(m =>
+                {
+                    message = Ui.Get<JaldaLor.GraphicalStatic>(m, "stMessage").Caption;
+                    Ui.Get<JaldaLor.GraphicalButton>(m, "btnOK").PerformClick();
+                });
+                Ui.Click(form, "btnWriting");
+                Screens.Read(form, scans, 0);
+                rows = Screens.Rows(Ui.Get<ListView>(form, "listScore"));
+            });
+            Assert.Equal("記述問題はありません", message);
+            Assert.Equal(new[] { "s1,," + AnswersA, "s2,失敗" }, rows);
+        }
+
+        [Fact]
+        public void TwoSidedReadingNeedsTheBackRecipeAndListsAFolderOfOneScan()
+        {
+            string scans = Temp.Folder();
+            Sheet.Save(MarksA, Path.Combine(scans, "a1.jpg"));
+            string[] noBack = new string[1], front = null, back = null;
+            Ui.Run(() =>
+            {
+                Temp.DataFolder();
+                Screens.Recipe("1front", Sheet.Recipe());
+                Screens.Recipe("2back", Sheet.Recipe());
+                FormScoring form = new FormScoring(true);
+                form.Show();
+                Ui.OnFileDialog(Path.Combine(scans, "SelectFolder"));
+                Ui.Click(form, "btnSelectFolder");
+                Ui.OnDialog<FormSelectSetting>(f =>
+                {
+                    Ui.Get<ListBox>(f, "listRecipe").SelectedIndex = 0;
+                    Ui.Click(f, "btnOK");
+                });
+                Ui.Click(form, "btnSelectRecipe");
+                Screens.AnswerMessage(noBack);
+                Ui.Click(form, "btnStart");
+
+                Screens.Read(form, scans, 0, 1);
+                front = Screens.Rows(Ui.Get<ListView>(form, "listScore"));
+                back = Screens.Rows(Ui.Get<ListView>(form, "listScore2"));
+            });
+            Assert.Equal("設定を選択してください", noBack[0]);
+            Assert.Equal(new[] { "a1,," + AnswersA }, front);
+            Assert.Empty(back);
         }
     }
 }
