@@ -281,8 +281,7 @@ namespace JaldaLor
 		{
 			if( _bmp == null ){return;}
 
-			// GetHbitmap creates a GDI handle on each call and this code never frees it.
-			Image img = Image.FromHbitmap( _bmp.GetHbitmap() );
+			Image img = _bmp;
 
 			if( IsDispModeMono() )
 			{
@@ -304,7 +303,7 @@ namespace JaldaLor
 			}
 			else
 			{
-				pDC.DrawImage( img, 0, 0);
+				pDC.DrawImage( img, rect);
 			}
 		}
 		/// <summary>
@@ -537,6 +536,13 @@ namespace JaldaLor
 
 			if(_bmp != null)
 			{
+				// SetPixel cannot write an indexed bitmap, so the pixels go to a copy that it can.
+				if ((_bmp.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0)
+				{
+					Bitmap indexed = _bmp;
+					_bmp = new Bitmap(indexed);
+					indexed.Dispose();
+				}
 				for(int i=0; i<m_SizeY; i++)
 				{
 					for(int j=0; j<m_SizeX; j++)

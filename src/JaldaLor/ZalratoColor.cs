@@ -411,10 +411,10 @@ namespace JaldaLor
 			if ( min > b ) min = b;
 			
 			int	temp;
-			// The pivot is half the channel spread, not the channel average, so channels move
-			// toward (max-min)/2 rather than toward grey. Results below 0 or above 255 wrap when
-			// cast to byte; rate is not clamped.
-			temp = ( max - min ) / 2;
+			// The pivot is the colour's own grey, the middle of its brightest and darkest channel,
+			// so a grey stays as it is. Results below 0 or above 255 wrap when cast to byte; rate
+			// is not clamped.
+			temp = ( max + min ) / 2;
 			r = (byte)( temp + ( ( r - temp ) * rate / 100 ) );
 			g = (byte)( temp + ( ( g - temp ) * rate / 100 ) );
 			b = (byte)( temp + ( ( b - temp ) * rate / 100 ) );
@@ -438,7 +438,7 @@ namespace JaldaLor
 			if ( min > b ) min = b;
 			
 			int	temp;
-			temp = ( max - min ) / 2;
+			temp = ( max + min ) / 2;
 			r = (byte)( temp + ( ( r - temp ) * rate / 100 ) );
 			g = (byte)( temp + ( ( g - temp ) * rate / 100 ) );
 			b = (byte)( temp + ( ( b - temp ) * rate / 100 ) );

@@ -260,18 +260,19 @@ namespace JaldaLor
             switch (flag)
             {
                 case 0:
-                    // The arc's bounding box starts at the centre of rect, not at its top-left.
-                    // For flag 0 this sweeps 180 degrees clockwise from the 0-degree point.
-                    path.AddArc(half_width, half_height, (int)rect.Width, (int)rect.Height, 0, 180);
+                    // The arc's bounding box is rect. Each flag sweeps 180 degrees clockwise:
+                    // 0 from the 0-degree point (the lower half), 1 the left half, 2 the upper
+                    // half and 3 the right half.
+                    path.AddArc(rect.Left, rect.Top, (int)rect.Width, (int)rect.Height, 0, 180);
                     break;
                 case 1:
-                    path.AddArc(half_width, half_height, (int)rect.Width, (int)rect.Height, 90, 270);
+                    path.AddArc(rect.Left, rect.Top, (int)rect.Width, (int)rect.Height, 90, 180);
                     break;
                 case 2:
-                    path.AddArc(half_width, half_height, (int)rect.Width, (int)rect.Height, 270, 360);
+                    path.AddArc(rect.Left, rect.Top, (int)rect.Width, (int)rect.Height, 180, 180);
                     break;
                 case 3:
-                    path.AddArc(half_width, half_height, (int)rect.Width, (int)rect.Height, -90, 90);
+                    path.AddArc(rect.Left, rect.Top, (int)rect.Width, (int)rect.Height, -90, 180);
                     break;
             }
 
@@ -465,10 +466,9 @@ namespace JaldaLor
             if (bVertical)//縦書きの場合
             {
                 // While rotated, the width and height swap. Drawing at (0,0) after the translate
-                // puts the text's left edge at rect.Left and its vertical centre at the middle of
-                // rect.
+                // to the bottom left corner puts the rotated box over rect.
                 drawrect = new Rectangle(0, 0, rect.Height - 1, rect.Width - 1);
-                _g.TranslateTransform(rect.Left, (rect.Height / 2) + rect.Top);
+                _g.TranslateTransform(rect.Left, rect.Bottom);
                 // A rotation of -90 degrees makes the text read from bottom to top.
                 _g.RotateTransform(-90);
             }
@@ -482,7 +482,7 @@ namespace JaldaLor
                 // The transforms are undone in reverse order so _g returns to the state it was in
                 // before the call. Reversing this order would leave the surface shifted.
                 _g.RotateTransform(90);
-                _g.TranslateTransform(-rect.Left, -((rect.Height / 2) + rect.Top));
+                _g.TranslateTransform(-rect.Left, -rect.Bottom);
             }
         }
         /// <summary>文字列描画</summary>
@@ -930,6 +930,7 @@ namespace JaldaLor
             // Inflating by radius gives a box of side 2*radius centred on center.
             rt.Inflate(radius, radius);
 
+            _g.FillEllipse(new SolidBrush(FillColor), rt);
             _g.DrawEllipse(penLine, rt);
         }
         /// <summary>円を描画する</summary>
@@ -937,6 +938,7 @@ namespace JaldaLor
         {
             Pen penLine = new Pen(LineColor, 1);
 
+            _g.FillEllipse(new SolidBrush(FillColor), rect);
             _g.DrawEllipse(penLine, rect);
         }
         /// <summary>円を描画する</summary>
@@ -966,9 +968,8 @@ namespace JaldaLor
         public void CheckBox(Rectangle rect, string str, bool bCheck, int fontsize, Color TextColor, Color BackColor, int Align = 0)
         {
             Rect(rect, BackColor);
-            // Note the argument order here, which is (Left, Right, Top, Bottom) used as x, y,
-            // width and height.
-            Rectangle r = new Rectangle(rect.Left, rect.Right, rect.Top, rect.Bottom);
+            // The box is the square at the left of rect, one row-height wide.
+            Rectangle r = new Rectangle(rect.Left, rect.Top, rect.Height, rect.Height);
             r.Inflate(-2, -2);
             FrameRect(r, Color.Black);
             if (bCheck)
@@ -1009,10 +1010,10 @@ namespace JaldaLor
             //画面のキャプチャを行う.
             g.CopyFromScreen(0, 0, 0, 0, new System.Drawing.Size(rect.Width, rect.Height));
             System.Drawing.Color Color1 = BMP.GetPixel(x, y);
-            // The fill runs on a screen capture held in BMP, which is dropped when the method
-            // ends. Nothing is drawn to _g.
+            // The fill runs on a screen capture held in BMP, which is then drawn to _g.
             PaintSub(rect, x, y, Color1, Color, 1, BMP);
             PaintSub(rect, x, y, Color1, Color, -1, BMP);
+            _g.DrawImage(BMP, 0, 0);
         }
         /// <summary>ペイントの再帰呼び出し関数</summary>
         public void PaintSub(Rectangle rect, int x, int y, System.Drawing.Color Color1, System.Drawing.Color Color2, int off, System.Drawing.Bitmap bmp)
@@ -1051,8 +1052,9 @@ namespace JaldaLor
             // the next row that are reachable only from other parts of the run are not visited.
             x = (x1 + x2) / 2;
             // The off value fixes the direction. A positive value walks down row by row and a
-            // negative value walks up, and each Paint call runs one pass in each direction.
-            if (off > 0)
+            // negative value walks up, and each Paint call runs one pass in each direction. The
+            // walk stops at the edge of rect.
+            if (off > 0 && y + 1 < rect.Bottom)
             {
                 Color col1 = bmp.GetPixel(x, y + 1);
                 if (col1 == Color1)
@@ -1060,7 +1062,7 @@ namespace JaldaLor
                     PaintSub(rect, x, y + 1, Color1, Color2, off, bmp);
                 }
             }
-            else
+            else if (off < 0 && y - 1 >= rect.Top)
             {
                 Color col1 = bmp.GetPixel(x, y - 1);
                 if (col1 == Color1)
@@ -1116,7 +1118,8 @@ namespace JaldaLor
 
             // This sets the current position to the top-right corner, so the LineTo calls that
             // follow trace the outline clockwise and close back at gp1.
-            Line(gp1, new Point(rect.Right, rect.Top), LineColor, LineWidth, dashStyle);
+            MoveTo(gp1);
+            LineTo(new Point(rect.Right, rect.Top), LineColor, LineWidth, dashStyle);
             LineTo(gp2, LineColor, LineWidth, dashStyle);
             LineTo(new Point(rect.Left, rect.Bottom), LineColor, LineWidth, dashStyle);
             LineTo(gp1, LineColor, LineWidth, dashStyle);
@@ -1133,15 +1136,14 @@ namespace JaldaLor
         /// <summary>フローチャートを描画する</summary>
         public void FlowChartDisplay(Rectangle rect, double rate, Color LineColor, int LineWidth)
         { }
-        public void Mag(Rectangle pRect, double rate)
+        public void Mag(ref Rectangle pRect, double rate)
         {
-            // Rectangle is a struct passed by value, so these changes do not reach the caller.
             pRect.X = (int)(pRect.X * rate);
             pRect.Y = (int)(pRect.Y * rate);
             pRect.Width = (int)(pRect.Width * rate);
             pRect.Height = (int)(pRect.Height * rate);
         }
-        public void Mag(Point pPos, double rate)
+        public void Mag(ref Point pPos, double rate)
         {
             pPos.X = (int)(pPos.X * rate);
             pPos.Y = (int)(pPos.Y * rate);
@@ -1281,9 +1283,8 @@ namespace JaldaLor
             int top = center.Y - radius;
             int width = radius * 2;
             int height = radius * 2;
-            // This test compares a position with a size. It returns early only when those values
-            // happen to match, for example when center.X equals 3*radius.
-            if (left == width || top == height)
+            // A pie of no size is not drawn.
+            if (width == 0 || height == 0)
                 return;
 
             _g.FillPie(brush, left, top, width, height, startAngleDegree, angleWidth);

@@ -62,8 +62,9 @@ namespace JaldaLor
 		}
 
 		public static implicit operator ZalratoRect( Rectangle val ){
+			// Right and Bottom are exclusive, so one is taken off as in the constructor.
 			ZalratoRect ret = new ZalratoRect(
-				val.X , val.Y , val.Right , val.Bottom ) ;
+				val.X , val.Y , val.Right - 1 , val.Bottom - 1 ) ;
 			return ret ;
 		}
 
@@ -178,6 +179,10 @@ namespace JaldaLor
 			if ((object)rect2 == null)
 			{
 				return ((object)rect1 == null) ? true : false;
+			}
+			if ((object)rect1 == null)
+			{
+				return false;
 			}
 			if ( (rect1.left == rect2.left) 
 				&& (rect1.right == rect2.right)

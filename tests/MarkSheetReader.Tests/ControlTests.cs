@@ -54,6 +54,17 @@ namespace MarkSheetReader.Tests
             Assert.Equal(DialogResult.Cancel, cancel);
         }
 
+        [Fact]
+        public void ALowerSaturationKeepsAGreyAndTakesAColourTowardItsOwnGrey()
+        {
+            GraphicalStatic label = new GraphicalStatic { BaseColor = Color.FromArgb(200, 200, 200), HueRate = 50 };
+            Assert.Equal(Color.FromArgb(200, 200, 200).ToArgb(), label.CalcBaseColor().ToArgb());
+            label.BaseColor = Color.FromArgb(200, 100, 100);
+            label.HueRate = 0;
+            Assert.Equal(Color.FromArgb(150, 150, 150).ToArgb(), label.CalcBaseColor().ToArgb());
+            Assert.Equal(Color.FromArgb(200, 200, 200).ToArgb(), ZalratoColor.RateSaturation(Color.FromArgb(200, 200, 200), 50).ToArgb());
+        }
+
         private class StyledForm : ZalratoFormBase
         {
             public GraphicalStatic Label = new GraphicalStatic { Caption = "保存", Size = new Size(100, 40) };

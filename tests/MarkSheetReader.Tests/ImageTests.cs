@@ -147,6 +147,105 @@ namespace MarkSheetReader.Tests
         }
 
         [Fact]
+        public void AGreyMemoryDrawsIntoItsRectangleAndTheByteVariantSavesAnIndexedImage()
+        {
+            ZalratoMemoryGray gray = Gray(4, 4, new Rectangle(0, 0, 4, 4));
+            using (Bitmap bmp = new Bitmap(40, 40))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                Graphics graphics = g;
+                gray.Draw(ref graphics, new Rectangle(10, 10, 20, 20));
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(2, 2).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(25, 25).ToArgb());
+            }
+
+            string folder = Temp.Folder();
+            using (Bitmap bmp = new Bitmap(4, 3, PixelFormat.Format8bppIndexed))
+            {
+                bmp.Save(Path.Combine(folder, "8.bmp"), ImageFormat.Bmp);
+            }
+            ZalratoMemoryGrayByte bytes = new ZalratoMemoryGrayByte(4, 3);
+            Assert.Equal(0, bytes.Read(Path.Combine(folder, "8.bmp")));
+            Assert.Equal(0, bytes.Save(Path.Combine(folder, "saved.bmp")));
+            Assert.True(File.Exists(Path.Combine(folder, "saved.bmp")));
+        }
+
+        [Fact]
+        public void RectanglesConvertWithExclusiveEdgesAndCompareWithNull()
+        {
+            ZalratoRect rect = new Rectangle(10, 20, 3, 4);
+            Assert.Equal(3, rect.Width());
+            Assert.Equal(new Rectangle(10, 20, 3, 4), (Rectangle)rect);
+            Assert.False(null == rect);
+            Assert.True(null != rect);
+        }
+
+        private static bool Inked(Bitmap bmp, int x, int y)
+        {
+            return bmp.GetPixel(x, y).A != 0;
+        }
+
+        [Fact]
+        public void TheDcDrawsEachShapeInsideItsRectangle()
+        {
+            using (Bitmap bmp = new Bitmap(200, 200))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Graphics graphics = g;
+                ZalratoDC dc = new ZalratoDC(ref graphics);
+                // The check box is the square at the left of its rectangle.
+                dc.CheckBox(new Rectangle(20, 20, 100, 20), "", true, 8, Color.Black, Color.White);
+                Assert.True(Inked(bmp, 22, 30));
+                Assert.True(Inked(bmp, 30, 30));
+                // A circle is filled with its fill colour.
+                dc.Circle(new Rectangle(130, 20, 20, 20), Color.Black, Color.Red);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(140, 30).ToArgb());
+                // Half circles fill the half of their rectangle's ellipse that they name.
+                dc.FillHalfCircleGradiationX(new Rectangle(0, 60, 40, 40), Color.Blue, 0, 1);
+                Assert.True(Inked(bmp, 10, 80));
+                Assert.False(Inked(bmp, 30, 70));
+                dc.FillHalfCircleGradiationX(new Rectangle(50, 60, 40, 40), Color.Blue, 0, 0);
+                Assert.True(Inked(bmp, 70, 90));
+                Assert.False(Inked(bmp, 70, 70));
+                // The parallelogram's right edge runs from the top right corner.
+                dc.Parallelogram(new Rectangle(100, 60, 40, 20), 0.25, Color.Black, 1);
+                Assert.True(Inked(bmp, 135, 70));
+                // A pie whose centre is three times its radius is drawn too.
+                dc.FillPie(new Point(30, 150), 10, 0, 360, Color.Red);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(30, 150).ToArgb());
+                // Vertical text stays inside its rectangle.
+                dc.DrawText(new Rectangle(150, 120, 30, 70), "III", 14, Color.Black, 0, true);
+                int inkTop = int.MaxValue, inkBottom = 0;
+                for (int y = 100; y < 200; y++)
+                    for (int x = 150; x < 180; x++)
+                        if (Inked(bmp, x, y)) { inkTop = System.Math.Min(inkTop, y); inkBottom = y; }
+                Assert.InRange(inkTop, 120, 155);
+                Assert.InRange(inkBottom, 155, 190);
+            }
+
+            // Paint fills the seed's area of the screen and draws it to the surface.
+            using (Bitmap bmp = new Bitmap(30, 30))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                Graphics graphics = g;
+                new ZalratoDC(ref graphics).Paint(new Rectangle(0, 0, 30, 30), 5, 5, Color.Red);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(5, 5).ToArgb());
+            }
+
+            Rectangle mag = new Rectangle(10, 20, 30, 40);
+            Point pos = new Point(5, 7);
+            ZalratoDC scale = new ZalratoDC(ref graphicsNone);
+            scale.Mag(ref mag, 2);
+            scale.Mag(ref pos, 2);
+            Assert.Equal(new Rectangle(20, 40, 60, 80), mag);
+            Assert.Equal(new Point(10, 14), pos);
+        }
+
+        private static Graphics graphicsNone;
+
+        [Fact]
         public void BinaryTurnsAGreyMemoryBlackAndWhiteAndTheDcDraws()
         {
             ZalratoMemoryGray gray = Gray(10, 10, new Rectangle(0, 0, 5, 10));
