@@ -107,7 +107,8 @@ namespace JaldaLor
             get { return _pitch; }
             set
             {
-                _pitch = value;
+                // A pitch below 1 would never advance the pattern loops in Paint.
+                _pitch = Math.Max(1, value);
                 this.Invalidate();
             }
         }
@@ -202,8 +203,7 @@ namespace JaldaLor
                         // 10..210 and y runs 10..200.
                         rect.Inflate(-pitch, -pitch);
                       
-                        // Pitch must be above zero, otherwise x and y never advance and the loop
-                        // does not end.
+                        // Pitch is at least 1, so x and y always advance.
                         for (int y = rect.Top; y < rect.Bottom; y += pitch)
                         {
                             for (int x = rect.Left; x < rect.Right; x += pitch)

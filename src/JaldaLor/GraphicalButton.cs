@@ -138,6 +138,7 @@ namespace JaldaLor
                     rect.Offset(-1, -1);
                 }
                 rect2.Inflate(-10, -10);
+                _bmpShadow?.Dispose();
                 if (GetStyle() == GraphicalCtrlDefine.enumStyle.Illumination)
                 {
                     // Illumination style gets a white glow instead of a dark shadow.
@@ -373,6 +374,10 @@ namespace JaldaLor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _bmpShadow?.Dispose();
             }
             base.Dispose(disposing);
         }

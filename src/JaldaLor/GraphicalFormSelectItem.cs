@@ -72,6 +72,7 @@ namespace JaldaLor
 			// set SizeY to 3, while an empty array leaves 0 rows.
 			list.SizeY = index;
 			list.SizeX = 1;
+			list.SetSelectIndex(_sel);
 
 			list.Invalidate();
 		}

@@ -479,6 +479,7 @@ namespace JaldaLor
                             // In alphabet mode shift only toggles case and reports nothing; in
                             // hiragana mode the "Shift" label is also reported so the listener can
                             // apply dakuten.
+                            _bPush = false;
                             return;
                         }
                     }

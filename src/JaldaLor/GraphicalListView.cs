@@ -236,24 +236,27 @@ namespace JaldaLor
 
         public void AddDataRange(string[] data)
         {
-            for (int i = 0; i < data.Length; i++)
+            // Rows past MaxRow and cells past MaxCol are dropped, as in SetData.
+            if (m_SizeY > MaxRow - 1) return;
+            for (int i = 0; i < data.Length && i < MaxCol; i++)
             {
-                // Each call appends one row at index SizeY, one cell per array element. There is
-                // no check against MaxRow or MaxCol before writing.
+                // Each call appends one row at index SizeY, one cell per array element.
                 this.m_pData[i, m_SizeY] = data[i];
             }
 
+            // The new row follows the sorted rows, in its own place.
+            this.m_pSortData[m_SizeY] = m_SizeY;
             this.m_SizeY++;
             Invalidate();
         }
 
         public void AddData(string data)
         {
-            for (int i = 0; i < data.Length; i++)
-            {
-                this.m_pData[i, m_SizeY] = data.Substring(i);
-            }
+            // The string is one row's first cell.
+            if (m_SizeY > MaxRow - 1) return;
+            this.m_pData[0, m_SizeY] = data;
 
+            this.m_pSortData[m_SizeY] = m_SizeY;
             this.m_SizeY++;
             Invalidate();
         }
@@ -529,8 +532,7 @@ namespace JaldaLor
                     if (this._selectStyle == enSelectStyle.Fill)
                     {
                         // Fill style compares m_CurrentGyou with the display position, before the
-                        // sort mapping. Line style below compares it with the mapped data row, so
-                        // the two styles can highlight different rows once a column is sorted.
+                        // sort mapping, as Line style below does.
                         if (m_CurrentGyou == index && m_bSelectable)
                         {
                             backColor = TextColor;
@@ -581,11 +583,6 @@ namespace JaldaLor
                     {
                         Rectangle rectTemp = rectTable.GetSeparateRect(posX, posY);
                         int index = posY + m_Pos + m_PosOffset;
-
-                        if (_sortTarget >= 0)
-                        {
-                            index = m_pSortData[index];
-                        }
 
                         if (m_CurrentGyou == index && m_bSelectable)
                         {
@@ -840,6 +837,7 @@ namespace JaldaLor
             if (bScroll && m_PosOffset != 0)
             {
                 // スクロール中でマウスを話したときに処理
+                m_Pos += m_PosOffset;
                 m_PosOffset = 0;
                 // メニュー位置の修正
                 PosCheck(false);
@@ -867,9 +865,9 @@ namespace JaldaLor
                 Rectangle rect = GetTitleRect();
                 if (EnableTitle && rect.Contains(pos) && this._enableSort)
                 {
-                    // The header is hit-tested with equal column widths, even when TitleWidth sets
-                    // custom widths for drawing. If nothing matches, column 0 is sorted.
-                    ZalratoSeparatableRectangle SeparatableRectangle = new ZalratoSeparatableRectangle(rect, m_SizeX, 1);
+                    // The header is hit-tested with the column widths it is drawn with. If nothing
+                    // matches, column 0 is sorted.
+                    ZalratoSeparatableRectangle SeparatableRectangle = SeparateColumns(rect, 1);
 
                     int x = 0;
                     for (int i = 0; i < m_SizeX; i++)
@@ -949,7 +947,7 @@ namespace JaldaLor
             }
 
             //位置特定
-            ZalratoSeparatableRectangle tableRectangle = new ZalratoSeparatableRectangle(tableRect, m_SizeX, m_DispNum);
+            ZalratoSeparatableRectangle tableRectangle = SeparateColumns(tableRect, m_DispNum);
             for (int y = 0; y < m_DispNum; y++)
             {
                 for (int x = 0; x < m_SizeX; x++)
@@ -974,6 +972,21 @@ namespace JaldaLor
             }
 
             return ret;
+        }
+
+        /// <summary>
+        /// Splits rect into the columns that Paint draws: by TitleWidth when its first width is
+        /// positive, else evenly.
+        /// </summary>
+        private ZalratoSeparatableRectangle SeparateColumns(Rectangle rect, int rows)
+        {
+            if (m_pWidth[0] > 0)
+            {
+                int[] wk = new int[m_SizeX];
+                Array.Copy(m_pWidth, wk, m_SizeX);
+                return new ZalratoSeparatableRectangle(rect, wk, rows);
+            }
+            return new ZalratoSeparatableRectangle(rect, m_SizeX, rows);
         }
 
         private void GraphicalListView_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -128,9 +128,9 @@ namespace JaldaLor
 		/// <param name="val"></param>
 		public void SetValue(ZalratoValueBase val)
 		{
-			// Only the reference is kept. The editors below change this object in place, and no
-			// redraw is requested here.
+			// Only the reference is kept. The editors below change this object in place.
 			this._value = val;
+			Invalidate();
 		}
 
 		/// <summary>
@@ -262,6 +262,7 @@ namespace JaldaLor
                 // is not checked.
                 if (sub >= 5)
                 {
+                    bMouseDown = false;
                     return;
                 }
 
@@ -280,7 +281,7 @@ namespace JaldaLor
                         return;
                     }
 
-                    using (GraphicalFormSelectItem frm = new GraphicalFormSelectItem(vnum.StringArray, 0))
+                    using (GraphicalFormSelectItem frm = new GraphicalFormSelectItem(vnum.StringArray, vnum.Value))
                     {
                         if (frm.ShowDialog() == DialogResult.OK)
                         {

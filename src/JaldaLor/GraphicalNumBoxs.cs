@@ -209,6 +209,11 @@ namespace JaldaLor
         public void Set(int xNum,int yNum, List<ZalratoValueBase> list)
         {
             _numX = xNum;
+            // The boxes of an earlier Set leave the panel.
+            foreach (GraphicalNumBox old in _listNumBox)
+            {
+                old.Dispose();
+            }
             _listNumBox.Clear();
             GraphicalNumBox box;
             foreach (ZalratoValueBase val in list)

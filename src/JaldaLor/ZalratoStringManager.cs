@@ -21,11 +21,6 @@ namespace JaldaLor
             list.AddRange(str.Split(new string[] { sep }, System.StringSplitOptions.None));
         }
 
-        public static void Sepalate(string str, string sep, ref List<string> list)
-        {
-            SepalateString(str, sep, list);
-        }
-
         //数値として読めるか
         public static bool CheckNum(string str)
         {

@@ -78,7 +78,7 @@ namespace JaldaLor
         //---ファイル名
         private string MakeFileNameIni(string folder)
         {
-            folder.TrimEnd('\\');
+            folder = folder.TrimEnd('\\');
 
             // For a folder "C:\cfg" and name "Main" this gives "C:\cfg\Main.ini".
             string path = folder + @"\" + _name + @".ini";
@@ -88,7 +88,7 @@ namespace JaldaLor
         //---ファイル名
         private string MakeFileNameXml(string folder)
         {
-            folder.TrimEnd('\\');
+            folder = folder.TrimEnd('\\');
 
             // For a folder "C:\cfg" and name "Main" this gives "C:\cfg\Main.xml".
             string path = folder + @"\" + _name + @".xml";

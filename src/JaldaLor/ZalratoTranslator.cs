@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace JaldaLor
 {
@@ -142,8 +143,10 @@ namespace JaldaLor
                     {
                         break;
                     }
-                    List<string> strList = new List<string>();
-                    ZalratoStringManager.Sepalate(buf, ",", ref strList);
+                    // A field holding a comma or a quote is quoted, its quotes doubled, as
+                    // WriteDataFile writes it.
+                    List<string> strList = FieldRegex.Matches(buf).Cast<Match>()
+                        .Select(m => m.Value.Length > 1 && m.Value.StartsWith("\"") && m.Value.EndsWith("\"") ? m.Value.Substring(1, m.Value.Length - 2).Replace("\"\"", "\"") : m.Value).ToList();
                     // Lines with more than four fields, one per LanguageType, are skipped rather
                     // than truncated.
                     if (strList.Count() > ZalratoEnumTool<LanguageType>.GetEnumLength())
@@ -161,6 +164,15 @@ namespace JaldaLor
                 return -3;
             }
             return 0;
+        }
+
+        /// <summary>A field of the data file: quoted with its quotes doubled, or up to the next comma.</summary>
+        private static readonly Regex FieldRegex = new Regex("(?<=^|,)(\"(?:[^\"]|\"\")*\"|[^,]*)");
+
+        /// <summary>Quotes a field that holds a comma or a quote, doubling its quotes.</summary>
+        private static string Quote(string field)
+        {
+            return field.IndexOfAny(new[] { ',', '"' }) < 0 ? field : "\"" + field.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>
@@ -190,7 +202,7 @@ namespace JaldaLor
                 foreach (Word w in _wordList)
                 {
                     // Every line has exactly four fields, within the limit ReadDataFile accepts.
-                    buf = string.Format("{0},{1},{2},{3}", w.GetItem(0), w.GetItem(1), w.GetItem(2), w.GetItem(3));
+                    buf = string.Format("{0},{1},{2},{3}", Quote(w.GetItem(0)), Quote(w.GetItem(1)), Quote(w.GetItem(2)), Quote(w.GetItem(3)));
                     sr.WriteLine(buf);
                 }
                 sr.Close();

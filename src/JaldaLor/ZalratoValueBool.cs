@@ -43,7 +43,7 @@ namespace JaldaLor
 
 			return;
 		}
-		public void Init()
+		public override void Init()
 		{
 			m_Value = false;
 		}

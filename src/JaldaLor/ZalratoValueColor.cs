@@ -44,7 +44,7 @@ namespace JaldaLor
 
         //--------------------------------------------------------------------------------------
         //初期化
-        public void Init()
+        public override void Init()
         {
             // Init sets the colour to Gray, not to the start colour given to the constructor.
             m_Value = Color.Gray;

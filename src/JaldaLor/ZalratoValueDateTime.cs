@@ -53,7 +53,7 @@ namespace JaldaLor
 
         //--------------------------------------------------------------------------------------
         //初期化
-        public void Init()
+        public override void Init()
         {
             m_Value = DateTime.Now;
         }

@@ -95,11 +95,12 @@ namespace JaldaLor
             m_ValueNum = count.m_ValueNum;
 
             // The display texts are copied item by item, so later changes to the other list do not
-            // affect this one.
+            // affect this one. They are taken before the clear, as a clone shares this list.
+            List<string> dispList = count._dispList.ToList();
             this._dispList.Clear();
-            for(int i=0;i< count._dispList.Count;i++)
+            for(int i=0;i< dispList.Count;i++)
             {
-                _dispList.Add(count._dispList[i]);
+                _dispList.Add(dispList[i]);
             }
         }
         //--------------------------------------------------------------------------------------
@@ -113,7 +114,7 @@ namespace JaldaLor
 
         //--------------------------------------------------------------------------------------
         //初期化
-        public void Init()
+        public override void Init()
         {
             m_Value = 0;
         }

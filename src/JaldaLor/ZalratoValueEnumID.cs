@@ -45,10 +45,12 @@ namespace JaldaLor
             // also copied item by item. Throws if the other value is not an ID choice.
             ZalratoValueEnumID count = (ZalratoValueEnumID)other as ZalratoValueEnumID;
 
+            // The IDs are taken before the clear, as a clone shares this list.
+            List<int> idList = count._idList.ToList();
             this._idList.Clear();
-            for (int i = 0; i < count._idList.Count; i++)
+            for (int i = 0; i < idList.Count; i++)
             {
-                _idList.Add(count._idList[i]);
+                _idList.Add(idList[i]);
             }
         }
         //--------------------------------------------------------------------------------------
@@ -78,7 +80,7 @@ namespace JaldaLor
 
         //--------------------------------------------------------------------------------------
         //初期化
-        public void Init()
+        public override void Init()
         {
             m_Value = 0;
         }

@@ -57,7 +57,7 @@ namespace JaldaLor
 			m_Value = (m_Value + 1) % m_ValueMax;
 		}
 
-		public void Init()
+		public override void Init()
 		{
 			m_Value = 0;
 		}

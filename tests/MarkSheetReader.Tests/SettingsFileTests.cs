@@ -67,6 +67,26 @@ namespace MarkSheetReader.Tests
         }
 
         [Fact]
+        public void ClearResetsEveryValueAndAChoiceCopiedFromItsCloneKeepsItsLists()
+        {
+            ZalratoSystemDataParts parts = new ZalratoSystemDataParts("values");
+            ZalratoValueInt number = new ZalratoValueInt("int", "A", "I", 100, 0, 42);
+            ZalratoValueBool flag = new ZalratoValueBool("bool", "A", "B", true);
+            ZalratoValueEnum choice = new ZalratoValueEnum("enum", "A", "E", 3, 2, new[] { "a", "b", "c" });
+            parts.AddValue(number);
+            parts.AddValue(flag);
+            parts.AddValue(choice);
+            parts.Clear();
+            Assert.Equal(0, number.GetValue());
+            Assert.False(flag.GetValue());
+            Assert.Equal(0, choice.Value);
+
+            ZalratoValueEnumID id = new ZalratoValueEnumID("id", "A", "D", 3, 8, new[] { "a", "b", "c" }, new[] { 5, 8, 12 });
+            id.CopyValue((ZalratoValueEnumID)id.Clone());
+            Assert.Equal("b", id.ToString());
+        }
+
+        [Fact]
         public void ARecipeSavedBySettingManagerLoadsBackEqual()
         {
             Temp.DataFolder();

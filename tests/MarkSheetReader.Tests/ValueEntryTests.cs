@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using JaldaLor;
 using Xunit;
@@ -90,6 +91,47 @@ namespace MarkSheetReader.Tests
             Assert.Equal("olk", text.String);
             Assert.Equal(2, choice.GetValue());
             Assert.Equal("青", choice.ToString());
+        }
+
+        [Fact]
+        public void AChoiceOpensOnItsValueABackspaceTakesOneDigitAndASecondSetReplacesTheBoxes()
+        {
+            ZalratoValueInt number = new ZalratoValueInt("数", "Data", "N", 1000, 0, 5);
+            ZalratoValueEnum choice = new ZalratoValueEnum("色", "Data", "C", 3, 2, new[] { "赤", "緑", "青" }, ZalratoValueEnum.enSettingMode.List);
+            int preselected = -1, boxes = -1;
+            string afterBack = null;
+            bool open = false;
+            Ui.Run(() =>
+            {
+                Form form = new Form();
+                List<GraphicalNumBox> list = Boxes(form, number, choice);
+                Ui.OnDialog<GraphicalFormSelectItem>(f =>
+                {
+                    preselected = Ui.Get<GraphicalListView>(f, "list").GetSelectIndex();
+                    Ui.Press(Ui.Get<GraphicalButton>(f, "btnOK"));
+                });
+                Ui.Press(list[1]);
+
+                Ui.OnDialog<GraphicalFormInputNumber>(f =>
+                {
+                    Screens.Type(Ui.Get<GraphicalNumPad>(f, "numPad"), "123");
+                    Ui.Get<GraphicalButton>(f, "btnBackSpace").PerformClick();
+                    afterBack = Ui.Get<TextBox>(f, "textNumber").Text;
+                    open = f.Visible;
+                    Ui.Get<GraphicalButton>(f, "btnOK").PerformClick();
+                });
+                Ui.Press(list[0]);
+
+                GraphicalNumBoxs boxs = form.Controls.OfType<GraphicalNumBoxs>().First();
+                boxs.Set(1, 2, new List<ZalratoValueBase> { number, choice });
+                boxes = Ui.Get<Panel>(boxs, "panel").Controls.Count;
+            });
+            Assert.Equal(2, preselected);
+            Assert.Equal(2, choice.GetValue());
+            Assert.Equal("12", afterBack);
+            Assert.True(open);
+            Assert.Equal(12, number.GetValue());
+            Assert.Equal(2, boxes);
         }
 
         [Fact]
