@@ -210,18 +210,17 @@ namespace JaldaLor
 				//見つからなかったとき
 				if (i == iSize)
 				{
-					// Only the forward scan reports -1. Running off the end leaves i equal to the
-					// histogram size.
+					// Running off the end leaves i equal to the histogram size.
 					return (-1);
 				}
 			}
 			else
 			{
 				//グラフの後ろから走査していく
-				for (int i = hist.GetSize() - 1; i >= 0; i--)
+				int i;
+				for (i = hist.GetSize() - 1; i >= 0; i--)
 				{
-					// In the backward scan, if no entry qualifies, pos stays 0 and the result is
-					// just rect.left or rect.top.
+					// In the backward scan, running off the front leaves i at -1.
 					long val = hist.GetData(i);
 
 					//明、暗のどちらを探索しているか？
@@ -245,6 +244,11 @@ namespace JaldaLor
 							break;
 						}
 					}
+				}
+				//見つからなかったとき
+				if (i < 0)
+				{
+					return (-1);
 				}
 			}
 
@@ -350,8 +354,8 @@ namespace JaldaLor
 
 			//矩形範囲
 			int top = center.Y - radius;
-			// The bounding box spans 2*radius per axis. When clipped at the far edges it ends at
-			// size-1, and the loops exclude bottom and right.
+			// The bounding box spans 2*radius per axis, bottom and right included. When clipped at
+			// the far edges it ends at size-1.
 			int bottom = top + (radius * 2);
 			int left = center.X - radius;
 			int right = left + (radius * 2);
@@ -361,7 +365,7 @@ namespace JaldaLor
 			{
 				top = 0;
 			}
-			if (bottom > pMem.GetSizeY())
+			if (bottom > pMem.GetSizeY() - 1)
 			{
 				bottom = pMem.GetSizeY() - 1;
 			}
@@ -369,7 +373,7 @@ namespace JaldaLor
 			{
 				left = 0;
 			}
-			if (right > pMem.GetSizeX())
+			if (right > pMem.GetSizeX() - 1)
 			{
 				right = pMem.GetSizeX() - 1;
 			}
@@ -381,11 +385,11 @@ namespace JaldaLor
 			{
 				byte* ptr = null;
 
-				for (int j = top; j < bottom; j++)
+				for (int j = top; j <= bottom; j++)
 				{
 					//左端ポインタ座標を決める
 					ptr = pMem.GetMemoryPtr(left, j);
-					for (int i = left; i < right; i++)
+					for (int i = left; i <= right; i++)
 					{
 						byte val = *ptr++;
 						// The long casts keep the squared distances in 64-bit. A pixel exactly on
@@ -547,7 +551,7 @@ namespace JaldaLor
 			pMem.UnlockMemory();
 
 			//全体分を割る
-			if (pixel > 0)
+			if (pixel > 0 && sumPos > 0)
 			{
 				ret.SetPoint((double)sumPosX / (double)sumPos, (double)sumPosY / (double)sumPos);
 			}

@@ -65,14 +65,14 @@ namespace JaldaLor
 
         /// <summary>
         /// Clamps rect to the image. Example: a 256x256 image and rect (-10, 5, 300, 20) become X=0
-        /// and Width=256-0=256. Width is recomputed from the clamped X, so a negative X lengthens
-        /// the rectangle rather than shortening it.
+        /// and Width=256-0=256. A negative X or Y shortens the rectangle by the part cut off, so its
+        /// right and bottom edges stay where they were.
         /// </summary>
         public Rectangle LimitRect(Rectangle rect)
         {
             Rectangle rectLimit = rect;
-            if (rectLimit.X < 0) rectLimit.X = 0;
-            if (rectLimit.Y < 0) rectLimit.Y = 0;
+            if (rectLimit.X < 0) { rectLimit.Width += rectLimit.X; rectLimit.X = 0; }
+            if (rectLimit.Y < 0) { rectLimit.Height += rectLimit.Y; rectLimit.Y = 0; }
             if (rectLimit.Right > (Width - 1)) rectLimit.Width = Width - rectLimit.X;
             if (rectLimit.Bottom > (Height - 1)) rectLimit.Height = Height - rectLimit.Y;
             return rectLimit;
@@ -375,6 +375,8 @@ namespace JaldaLor
                                 ptrDst += 1;
                             }
                         }
+                        // memPlus's bytes past this image's pixel width are stepped over too.
+                        ptrDst += Math.Max(0, memPlus.ByteSize - this.ByteSize);
 
 
                     }
@@ -470,6 +472,8 @@ namespace JaldaLor
                                 ptrDst += 1;
                             }
                         }
+                        // memPlus's bytes past this image's pixel width are stepped over too.
+                        ptrDst += Math.Max(0, memPlus.ByteSize - this.ByteSize);
 
                     }
                     else
@@ -578,6 +582,8 @@ namespace JaldaLor
                                 ptrDst += 1;
                             }
                         }
+                        // memPlus's bytes past this image's pixel width are stepped over too.
+                        ptrDst += Math.Max(0, memPlus.ByteSize - this.ByteSize);
                     }
                     else
                     {
@@ -673,6 +679,8 @@ namespace JaldaLor
                                 ptrDst += 1;
                             }
                         }
+                        // memPlus's bytes past this image's pixel width are stepped over too.
+                        ptrDst += Math.Max(0, memPlus.ByteSize - this.ByteSize);
                     }
                     else
                     {
@@ -815,12 +823,12 @@ namespace JaldaLor
                 // |------------------------|
                 // |******                  |
                 // |------------------------|
-                int dsty = 0;
-                // Source columns that fall left of x=0 are skipped. Example: source width 100 at
-                // X=-30 leaves an intersection width of 70, so the copy starts at source column
-                // 30.
+                // Source rows that fall outside this image are skipped, as are source columns
+                // left of x=0. Example: source width 100 at X=-30 leaves an intersection width of
+                // 70, so the copy starts at source column 30.
+                int dsty = rectInter.Top - myStartPos.Y;
                 int skipwidth = pImgSrc.Width - rectInter.Width;
-                for (int y = 0; y < pImgSrc.Height; y++)
+                for (int y = dsty; y < rectInter.Bottom - myStartPos.Y; y++)
                 {
                     byte* ptrSrc = pImgSrc.GetMemoryPtr(skipwidth, y);
                     byte* ptrDst = GetMemoryPtr(0, myStartPos.Y + dsty);
@@ -851,10 +859,10 @@ namespace JaldaLor
                 // |                ********|
                 // |------------------------|
                 //           |  image  |
-                int dsty = 0;
-                // Overhang on the right side. Each source row is copied from its start, limited to
-                // the intersection width.
-                for (int y = 0; y < pImgSrc.Height; y++)
+                // Overhang on the right side, or above or below. Each source row inside this image
+                // is copied from its start, limited to the intersection width.
+                int dsty = rectInter.Top - myStartPos.Y;
+                for (int y = dsty; y < rectInter.Bottom - myStartPos.Y; y++)
                 {
                     byte* ptrSrc = pImgSrc.GetMemoryPtr(0, y);
                     byte* ptrDst = GetMemoryPtr(myStartPos.X, myStartPos.Y + dsty);
@@ -1082,9 +1090,8 @@ namespace JaldaLor
                     {
                         if (x == rect.left)
                         {
-                            // left is set by assignment on each row, so the first pass ends with
-                            // the value from the last row.
-                            lfTotal = *ptr;
+                            // left sums the left column over every row, as the later calls do.
+                            lfTotal += *ptr;
                         }
                         myTotal += *ptr;
                         ptr += 1;

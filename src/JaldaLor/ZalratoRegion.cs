@@ -36,7 +36,11 @@ namespace JaldaLor
             Create(m_SizeY);
             for (int i = 0; i < m_SizeY; i++)
             {
-                m_pList[i] = other.m_pList[i];
+                // Each run is copied, so edits to this region stay off the other.
+                for (int k = 0; k < other.m_pList[i].GetCount(); k++)
+                {
+                    m_pList[i].AddTail().CopyValue(other.m_pList[i].GetAt(k));
+                }
             }
             m_Threshold = other.m_Threshold;
         }
@@ -284,8 +288,8 @@ namespace JaldaLor
                     pSeg.ExpandHor(num);
                     // Add skips a span that a single existing segment already covers at both ends.
                     // This keeps repeated copies from neighbouring rows from piling up.
-                    pPrev.Add(pSeg.GetXs(), pSeg.GetXe());
-                    pNext.Add(pSeg.GetXs(), pSeg.GetXe());
+                    pPrev.Add(pSeg.GetXs(), pSeg.GetXe(), j - 1);
+                    pNext.Add(pSeg.GetXs(), pSeg.GetXe(), j + 1);
                 }
             }
 
@@ -392,7 +396,8 @@ namespace JaldaLor
             int j = 0;
 
             {
-                ZalratoRegionSegmentList pPrev = new ZalratoRegionSegmentList();
+                // Each row is clipped to the source's row above it, starting with row 0.
+                ZalratoRegionSegmentList pPrev = this.GetListPtr(0);
                 for (j = 1; j < m_SizeY; j++)
                 {
                     ZalratoRegionSegmentList pList = rgOthr.GetListPtr(j);
@@ -445,18 +450,17 @@ namespace JaldaLor
                                 }
                             }
                         }
-                        // The next row is compared against this row as already clipped, so
-                        // clipping carries down through the rows in sequence.
-                        pPrev = pTgtList;
+                        // The next row is compared against this row as it was in the source, so a
+                        // row emptied here does not empty the rows below it.
+                        pPrev = this.GetListPtr(j);
                     }
 
                     pList.DeleteNullSegment();
                 }
 
-                ZalratoRegionSegmentList pNext = new ZalratoRegionSegmentList();
-                pNext.Init();
-                // Runs from the bottom row upward, comparing each row with the already processed
-                // row below it.
+                // Runs from the bottom row upward, comparing each row with the source's row below
+                // it; the bottom row starts as its own neighbour.
+                ZalratoRegionSegmentList pNext = this.GetListPtr(m_SizeY - 1);
                 for (j = m_SizeY - 1; j > 0; j--)
                 {
                     ZalratoRegionSegmentList pList = rgOthr.GetListPtr(j);
@@ -502,7 +506,7 @@ namespace JaldaLor
                             }
                         }
                     }
-                    pNext = pTgtList;
+                    pNext = this.GetListPtr(j);
                     pList.DeleteNullSegment();
                 }
             }
@@ -637,7 +641,7 @@ namespace JaldaLor
         /// row within mabiki of the best coarse row. The returned position is the best offset plus
         /// half the base size, which is the centre of the matched base.
         /// </summary>
-        public int SearchMatch(ZalratoRegion pBase, int mabiki, System.Drawing.Point SearchPos)
+        public int SearchMatch(ZalratoRegion pBase, int mabiki, ref System.Drawing.Point SearchPos)
         {
             SearchPos.X = 0;
             SearchPos.Y = 0;
@@ -660,7 +664,7 @@ namespace JaldaLor
 
                 int rate = 0;
                 int xs = 0;
-                this.SearchMatchSub(pBase, j, mabiki, rate, xs);
+                this.SearchMatchSub(pBase, j, mabiki, ref rate, ref xs);
                 if (rate > maxrate)
                 {
                     maxrate = rate;
@@ -679,7 +683,7 @@ namespace JaldaLor
 
                     int rate = 0;
                     int xs = 0;
-                    this.SearchMatchSub(pBase, j, 0, rate, xs);
+                    this.SearchMatchSub(pBase, j, 0, ref rate, ref xs);
                     if (rate > maxrate)
                     {
                         maxrate = rate;
@@ -697,7 +701,7 @@ namespace JaldaLor
         /// toward the total, and the ones that roughly match some base segment in the same relative
         /// row count as hits.
         /// </summary>
-        public void SearchMatchSub(ZalratoRegion pBase, int ys, int mabiki, int rate, int xs)
+        public void SearchMatchSub(ZalratoRegion pBase, int ys, int mabiki, ref int rate, ref int xs)
         {
             int BaseNY = pBase.m_SizeY;
             int BaseNX = pBase.m_SizeX;
@@ -726,7 +730,7 @@ namespace JaldaLor
                     {
                         int offset2 = 0;
                         ZalratoRegionSegment pSeg = pSList.GetAt(n);
-                        if (pBaseSList.IsAboutSameSize(pSeg, offset2))
+                        if (pBaseSList.IsAboutSameSize(pSeg, ref offset2))
                         {
                             pRateList3[K]++;
                             pRateList4[K] += offset2;
@@ -1121,7 +1125,7 @@ namespace JaldaLor
         /// Sizes match when other's width divided by this width lies strictly between 0.8 and 1.2.
         /// Example: widths 10 and 11 give 1.1 and match, while 10 and 12 give 1.2 and do not.
         /// </summary>
-        public bool IsAboutSameSize(ZalratoRegionSegment other, int offset)
+        public bool IsAboutSameSize(ZalratoRegionSegment other, ref int offset)
         {
             bool bRet = false;
 
@@ -1239,7 +1243,7 @@ namespace JaldaLor
                     }
                     else if (p.IsTotch(p2))
                     {
-                        p = p2 | p;
+                        p.CopyValue(p2 | p);
                         p2.Init();
                     }
                 }
@@ -1289,10 +1293,9 @@ namespace JaldaLor
         }
 
         /// <summary>
-        /// The new run keeps Y = 0 and label -1. The caller owns the row index through the list's
-        /// position.
+        /// The new run takes the row y and label -1.
         /// </summary>
-        public void Add(int xs, int xe)
+        public void Add(int xs, int xe, int y)
         {
             for (int i = 0; i < GetCount(); i++)
             {
@@ -1306,6 +1309,7 @@ namespace JaldaLor
             ZalratoRegionSegment p = m_List.AddTail();
             p.SetXs(xs);
             p.SetXe(xe);
+            p.SetY(y);
         }
 
         public void DeleteAt(int id)
@@ -1340,7 +1344,7 @@ namespace JaldaLor
         /// <summary>
         /// Stops at the first segment in this list whose width roughly matches pSegment.
         /// </summary>
-        public bool IsAboutSameSize(ZalratoRegionSegment pSegment, int offset)
+        public bool IsAboutSameSize(ZalratoRegionSegment pSegment, ref int offset)
         {
             bool bRet = false;
             int num = m_List.GetCount();
@@ -1349,7 +1353,7 @@ namespace JaldaLor
                 ZalratoRegionSegment p = m_List.GetAt(i);
 
                 int offset2 = 0;
-                if (p.IsAboutSameSize(pSegment, offset2))
+                if (p.IsAboutSameSize(pSegment, ref offset2))
                 {
                     bRet = true;
                     offset = offset2;

@@ -65,9 +65,9 @@ namespace JaldaLor
 					for (int x = rect.Left; x < rect.Right; x++)
 					{
 						int xx = x - rect.Left;
-						for (int b = 0; b < pImgSrc.BitCount; b++)
+						for (int b = 0; b < pImgSrc.ByteSize; b++)
 						{
-							*p_buff = p_val[b + (xx + offset_table[xx]) * pImgSrc.BitCount];
+							*p_buff = p_val[b + (xx + offset_table[xx]) * pImgSrc.ByteSize];
 							p_buff++;
 						}
 					}
@@ -83,7 +83,7 @@ namespace JaldaLor
 
 					for (int x = rect.Left; x < rect.Right; x++)
 					{
-						for (int b = 0; b < pImgSrc.BitCount; b++)
+						for (int b = 0; b < pImgSrc.ByteSize; b++)
 						{
 							*p_val = *p_buff;
 							p_val++;
@@ -136,7 +136,7 @@ namespace JaldaLor
 
 				for (int x = rect.Left; x < rect.Right; x++)
 				{
-					for (int b = 0; b < pImgSrc.BitCount; b++)
+					for (int b = 0; b < pImgSrc.ByteSize; b++)
 					{
 						*p_buff = *p_val;
 						p_buff++;
@@ -152,7 +152,7 @@ namespace JaldaLor
 
 				for (int x = rect.Left; x < rect.Right; x++)
 				{
-					for (int b = 0; b < pImgSrc.BitCount; b++)
+					for (int b = 0; b < pImgSrc.ByteSize; b++)
 					{
 						*p_val = *p_buff;
 						p_val++;
@@ -191,12 +191,12 @@ namespace JaldaLor
 					if (pImgSrc.IsColorMemory())
 					{
 						pixel = pImgSrc.GetSubPixel(src_x, src_y);
-						// R
-						*pixel_ptr++ = pixel.GetRedValue();
-						// G
-						*pixel_ptr++ = pixel.GetGreenValue();
 						// B
 						*pixel_ptr++ = pixel.GetBlueValue();
+						// G
+						*pixel_ptr++ = pixel.GetGreenValue();
+						// R
+						*pixel_ptr++ = pixel.GetRedValue();
 						if (pImgSrc.ByteSize == 4)
 						{
 							*pixel_ptr++ = pixel.GetAlphaValue();
@@ -250,8 +250,7 @@ namespace JaldaLor
 			pBuff.LockMemory();
 			pImgSrc.LockMemory();
 	
-			// Rows run from 0 to height-2, so the last output row is not written by this loop.
-			Parallel.For(0, pBuff.GetSizeY()-1, y =>
+			Parallel.For(0, pBuff.GetSizeY(), y =>
 			{
 				int x, src_x, src_y;
 				byte* p_out = pBuff.GetMemoryPtr(0, y);
@@ -265,7 +264,7 @@ namespace JaldaLor
 					{
 						// Edge pixels copy one source pixel; the others average three pixels along
 						// the diagonal, byte by byte.
-						if(x == 0 || x == pBuff.GetSizeX() - 1 || y == 0 || y < pBuff.GetSizeY() - 1)
+						if(x == 0 || x == pBuff.GetSizeX() - 1 || y == 0 || y == pBuff.GetSizeY() - 1)
 						{ 
 							//端は補間しない
 							p_in1 =p_in2 =p_in3 = pImgSrc.GetMemoryPtr(src_x, src_y);
@@ -278,9 +277,8 @@ namespace JaldaLor
 						}
 						for (int i = 0; i < pImgSrc.ByteSize; i++)
 						{
-							// Copies at most the destination's bytes per pixel when it has fewer
-							// channels than the source.
-							if (i == (pImgDst.ByteSize))
+							// Every byte of a pixel goes to the buffer, which has the source's format.
+							if (i == (pBuff.ByteSize))
 							{
 								break;
 							}
@@ -352,7 +350,8 @@ namespace JaldaLor
 					src_y = (y * (double)src_sizey) / dst_sizey;
 					if (pImgSrc.IsColorMemory())
 					{
-						if (pImgDst.ByteSize == 4)
+						// The buffer has the source's format.
+						if (pBuff.ByteSize == 4)
 						{
 							ZalratoColor pixel = pImgSrc.GetSubPixel(src_x, src_y);
 							*p_out++ = pixel.GetBlueValue();
@@ -405,9 +404,8 @@ namespace JaldaLor
 					{
 						for (int i = 0; i < pImgSrc.ByteSize; i++)
 						{
-							// Extra source channels beyond the destination byte size are skipped
-							// but still stepped over.
-							if(i < (pImgDst.ByteSize))
+							// The buffer has the source's format, so every channel is copied.
+							if(i < (pBuff.ByteSize))
 							{
 								*p_out++ =*p_in;
 							}
@@ -444,21 +442,26 @@ namespace JaldaLor
 			{
 				byte* p_in = pImgSrc.GetMemoryPtr(rect.left, y);
 				// Each source row is written right to left into the mirrored row of the rectangle,
-				// then copied back at the same place, so pixels outside the rectangle stay as they
-				// are. This moves one byte per pixel.
-				byte* p_out = pBuff.GetMemoryPtr(rect.right - 1, rect.bottom - 1 - (y - rect.top));
+				// then copied to the same place in pImgDst, so pixels outside the rectangle stay as
+				// they are. Each pixel moves all its bytes.
 				for (int x = rect.left; x < rect.right; x++)
 				{
-					*p_out = *p_in;
-					--p_out;
-					p_in++;
+					byte* p_out = pBuff.GetMemoryPtr(rect.right - 1 - (x - rect.left), rect.bottom - 1 - (y - rect.top));
+					for (int i = 0; i < pImgSrc.ByteSize; i++)
+					{
+						*p_out++ = *p_in++;
+					}
 				}
 			}
 			pImgSrc.UnlockMemory();
 			pBuff.UnlockMemory();
 
-			// The result is always written into pImgSrc; pImgDst is not touched.
-			pImgSrc.CopyFrom(pBuff, rect, rect.TopLeft);
+			// A separate pImgDst first takes the whole source, then the rotated rectangle.
+			if (pImgDst != pImgSrc)
+			{
+				pImgDst.CopyAll(pImgSrc);
+			}
+			pImgDst.CopyFrom(pBuff, rect, rect.TopLeft);
 		}
 
 		//! 画像を180度回転させます。
@@ -488,8 +491,8 @@ namespace JaldaLor
 			{
 				case enumRotateMode.en90deg:
 					{
-						// 90 and 270 use a buffer with width and height swapped, and the source is
-						// resized to match before the copy back. Color paths move 3 bytes per
+						// 90 and 270 use a buffer with width and height swapped, and the output is
+						// resized to match before the copy. Color paths move every byte of a
 						// pixel.
 						ZalratoMemory pBuff = pImgSrc.CreateCompatibleMemory(rect.Height(), rect.Width());
 						pImgSrc.LockMemory();
@@ -505,7 +508,7 @@ namespace JaldaLor
 								byte* p_out = pBuff.GetMemoryPtr(height - y - 1, x);
 								if (pImgSrc.IsColorMemory())
 								{
-									for (int i = 0; i < 3; i++)
+									for (int i = 0; i < pImgSrc.ByteSize; i++)
 									{
 										*p_out = *p_in++;
 										p_out++;
@@ -520,8 +523,8 @@ namespace JaldaLor
 						pImgSrc.UnlockMemory();
 						pBuff.UnlockMemory();
 
-						pImgSrc.Resize(height, width);
-						pImgSrc.CopyAll(pBuff);
+						pImgDst.Resize(height, width);
+						pImgDst.CopyAll(pBuff);
 					} break;
 				case enumRotateMode.en180deg:
 					{
@@ -537,7 +540,7 @@ namespace JaldaLor
 								byte* p_out = pBuff.GetMemoryPtr(width - x - 1, height - y - 1);
 								if (pImgSrc.IsColorMemory())
 								{
-									for (int i = 0; i < 3; i++)
+									for (int i = 0; i < pImgSrc.ByteSize; i++)
 									{
 										*p_out = *p_in++;
 										p_out++;
@@ -552,8 +555,8 @@ namespace JaldaLor
 						pImgSrc.UnlockMemory();
 						pBuff.UnlockMemory();
 
-						// The 180-degree case keeps the size and copies only the rectangle back.
-						pImgSrc.CopyFrom(pBuff, rect, rect.TopLeft);
+						// The 180-degree case keeps the size.
+						pImgDst.CopyAll(pBuff);
 					} break;
 				default:
 					{
@@ -569,7 +572,7 @@ namespace JaldaLor
 								byte* p_out = pBuff.GetMemoryPtr(y, width - x - 1);
 								if (pImgSrc.IsColorMemory())
 								{
-									for (int i = 0; i < 3; i++)
+									for (int i = 0; i < pImgSrc.ByteSize; i++)
 									{
 										*p_out = *p_in++;
 										p_out++;
@@ -584,8 +587,8 @@ namespace JaldaLor
 						pImgSrc.UnlockMemory();
 						pBuff.UnlockMemory();
 
-						pImgSrc.Resize(height, width);
-						pImgSrc.CopyAll(pBuff);
+						pImgDst.Resize(height, width);
+						pImgDst.CopyAll(pBuff);
 					} break;
 			}
 		}
@@ -636,7 +639,7 @@ namespace JaldaLor
 					{
 						if (pImgSrc.IsColorMemory())
 						{
-							for (int i = 0; i < 3; i++)
+							for (int i = 0; i < pImgSrc.ByteSize; i++)
 							{
 								*p_out = fill;
 								p_out++;
@@ -652,7 +655,7 @@ namespace JaldaLor
 						byte* p_in = pImgSrc.GetMemoryPtr(pt);
 						if (pImgSrc.IsColorMemory())
 						{
-							for (int i = 0; i < 3; i++)
+							for (int i = 0; i < pImgSrc.ByteSize; i++)
 							{
 								*p_out = *p_in++;
 								p_out++;

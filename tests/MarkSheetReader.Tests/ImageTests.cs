@@ -246,6 +246,140 @@ namespace MarkSheetReader.Tests
         private static Graphics graphicsNone;
 
         [Fact]
+        public void MeasuringReportsAMissingEdgeAndNoCentroidForBlackInTheBand()
+        {
+            ZalratoMemoryGray white = Gray(100, 10, Rectangle.Empty);
+            ZalratoMeasureMemory measure = new ZalratoMeasureMemory();
+            measure.SetThreshold(128);
+            measure.SetSearchTarget_Dark();
+            measure.SetSearchDirection_EndStart();
+            Assert.Equal(-1, measure.SearchEdge(white, new ZalratoRect(0, 0, 99, 9)));
+
+            ZalratoMemoryGray black = Gray(10, 10, new Rectangle(0, 0, 10, 10));
+            ZalratoPointD centre = measure.SearchGravityGrayXY(black, new ZalratoRect(0, 0, 9, 9), 10, 0);
+            Assert.False(double.IsNaN(centre.x));
+        }
+
+        private static unsafe void SetPixels(ZalratoMemory mem, params byte[] bytes)
+        {
+            mem.LockMemory();
+            byte* p = mem.GetMemoryPtr(0, 0);
+            foreach (byte b in bytes) *p++ = b;
+            mem.UnlockMemory();
+        }
+
+        private static unsafe byte[] Bytes(ZalratoMemory mem, int count)
+        {
+            mem.LockMemory();
+            byte* p = mem.GetMemoryPtr(0, 0);
+            byte[] bytes = new byte[count];
+            for (int i = 0; i < count; i++) bytes[i] = p[i];
+            mem.UnlockMemory();
+            return bytes;
+        }
+
+        [Fact]
+        public void MemoriesClampRectanglesSumSlidingWindowsAndMixColourMemoriesOfOtherDepths()
+        {
+            ZalratoMemoryGray gray = Gray(10, 10, Rectangle.Empty);
+            Assert.Equal(new Rectangle(0, 2, 3, 4), gray.LimitRect(new Rectangle(-3, 2, 6, 4)));
+
+            // Column 0 holds 255 and 0: the window over columns 0..2 slides to 1..3.
+            ZalratoMemoryGray sums = Gray(4, 2, new Rectangle(0, 1, 1, 1));
+            long total = 0, left = 0;
+            sums.LockMemory();
+            sums.Total(new ZalratoRect(0, 0, 3, 2), ref total, ref left, true);
+            sums.Total(new ZalratoRect(1, 0, 4, 2), ref total, ref left, false);
+            sums.UnlockMemory();
+            Assert.Equal(6 * 255, total);
+
+            // A 24-bit image mixed with a 32-bit one keeps each pixel's channels together.
+            ZalratoMemoryColor plus = new ZalratoMemoryColor(2, 1, 32);
+            SetPixels(plus, 10, 20, 30, 255, 40, 50, 60, 255);
+            ZalratoMemoryColor product = new ZalratoMemoryColor(2, 1, 24);
+            SetPixels(product, 255, 255, 255, 255, 255, 255);
+            product.Jyozan(plus, Color.Black);
+            Assert.Equal(new byte[] { 10, 20, 30, 40, 50, 60 }, Bytes(product, 6));
+            ZalratoMemoryColor overlay = new ZalratoMemoryColor(2, 1, 24);
+            overlay.OverLay(plus, Color.Black);
+            Assert.Equal(new byte[] { 10, 20, 30, 40, 50, 60 }, Bytes(overlay, 6));
+        }
+
+        [Fact]
+        public void TransformsScaleEveryRowAndRotateIntoASeparateOutput()
+        {
+            ZalratoMemoryGray white = Gray(16, 16, Rectangle.Empty);
+            ZalratoMemoryGray scaled = new ZalratoMemoryGray(1, 1);
+            ZalratoTransformMemory.Mag(white, scaled, 100);
+            Assert.Equal(16, scaled.GetSizeY());
+            Assert.Equal(255, Pixel(scaled, 5, 15));
+
+            ZalratoMemory src = Gray(6, 4, new Rectangle(0, 0, 1, 1));
+            ZalratoMemory dst = new ZalratoMemoryGray(1, 1);
+            ZalratoTransformMemory.Rotate180(ref src, ref dst, src.GetRect());
+            Assert.Equal(0, Pixel(dst, 4, 2));
+            Assert.Equal(255, Pixel(dst, 0, 0));
+            Assert.Equal(0, Pixel(src, 0, 0));
+
+            ZalratoMemory turned = new ZalratoMemoryGray(1, 1);
+            ZalratoTransformMemory.Rotate(ref src, ref turned, ZalratoTransformMemory.enumRotateMode.en90deg);
+            Assert.Equal(new Size(4, 6), new Size(turned.GetSizeX(), turned.GetSizeY()));
+            Assert.Equal(0, Pixel(turned, 3, 0));
+            Assert.Equal(new Size(6, 4), new Size(src.GetSizeX(), src.GetSizeY()));
+        }
+
+        /// <summary>The runs of a region's row as "xs..xe".</summary>
+        private static string[] Runs(ZalratoRegion region, int y)
+        {
+            ZalratoRegionSegmentList list = region.GetListPtr(y);
+            string[] runs = new string[list.GetCount()];
+            for (int i = 0; i < runs.Length; i++) runs[i] = list.GetAt(i).GetXs() + ".." + list.GetAt(i).GetXe();
+            return runs;
+        }
+
+        [Fact]
+        public void RegionsExpandAndMergeRunsShrinkVerticallyAndFindAMatch()
+        {
+            // Runs 8..10 on row 4 and 12..14 on row 5 grow by one and spread to the rows beside them.
+            ZalratoMemoryGray runs = Gray(20, 10, new Rectangle(8, 4, 3, 1));
+            runs.LockMemory();
+            unsafe { for (int x = 12; x <= 14; x++) *runs.GetMemoryPtr(x, 5) = 0; }
+            runs.UnlockMemory();
+            ZalratoRegion region = new ZalratoRegion();
+            region.Create(runs, new ZalratoRect(0, 0, 20, 10), 0, 128);
+            region.Expand(1);
+            Assert.Equal(new[] { "7..11" }, Runs(region, 3));
+            Assert.Equal(new[] { "7..15" }, Runs(region, 4));
+            Assert.Equal(new[] { "7..15" }, Runs(region, 5));
+            Assert.Equal(new[] { "11..15" }, Runs(region, 6));
+            Assert.Empty(Runs(region, 7));
+
+            ZalratoRegion block = new ZalratoRegion();
+            block.Create(Gray(20, 10, new Rectangle(5, 2, 6, 5)), new ZalratoRect(0, 0, 20, 10), 0, 128);
+            block.ShrinkVer(1);
+            Assert.Empty(Runs(block, 2));
+            Assert.Equal(new[] { "5..10" }, Runs(block, 4));
+            Assert.Empty(Runs(block, 6));
+
+            // A base of a wide top and a narrow bottom, found at (20, 10) in a larger image.
+            ZalratoMemoryGray shape = Gray(60, 40, new Rectangle(20, 10, 10, 4));
+            shape.LockMemory();
+            unsafe { for (int y = 14; y < 18; y++) for (int x = 20; x < 24; x++) *shape.GetMemoryPtr(x, y) = 0; }
+            shape.UnlockMemory();
+            ZalratoMemoryGray baseShape = Gray(12, 8, new Rectangle(0, 0, 10, 4));
+            baseShape.LockMemory();
+            unsafe { for (int y = 4; y < 8; y++) for (int x = 0; x < 4; x++) *baseShape.GetMemoryPtr(x, y) = 0; }
+            baseShape.UnlockMemory();
+            ZalratoRegion image = new ZalratoRegion();
+            image.Create(shape, new ZalratoRect(0, 0, 60, 40), 0, 128);
+            ZalratoRegion pattern = new ZalratoRegion();
+            pattern.Create(baseShape, new ZalratoRect(0, 0, 12, 8), 0, 128);
+            Point found = Point.Empty;
+            image.SearchMatch(pattern, 0, ref found);
+            Assert.Equal(new Point(26, 14), found);
+        }
+
+        [Fact]
         public void BinaryTurnsAGreyMemoryBlackAndWhiteAndTheDcDraws()
         {
             ZalratoMemoryGray gray = Gray(10, 10, new Rectangle(0, 0, 5, 10));
