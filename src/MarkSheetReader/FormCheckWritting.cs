@@ -112,10 +112,13 @@ namespace MarkSheetReader
 
             int max = resultList.Count;
             // This picks results no, no+step, no+2*step and so on. For example, no=1 and step=3
-            // over 10 results picks indices 1, 4 and 7.
+            // over 10 results picks indices 1, 4 and 7. A failed sheet has no answers to grade.
             for (int idx = _no; idx < max; idx += _step)
             {
-                resultListChoice.Add(resultList[idx]);
+                if (!resultList[idx].Fail)
+                {
+                    resultListChoice.Add(resultList[idx]);
+                }
             }
             // i counts the controls as they are created. The control with ID i is always paired
             // with item i of whichever list getDateList returns.

@@ -116,12 +116,17 @@ namespace MarkSheetReader
 
         /// <summary>
         /// The column layout comes from the result at index ansNo: 0 is the first sheet's front and
-        /// 1 is its back. Each part gets as many columns as that result has answers. If that result
-        /// does not exist, such as the back of a folder of one image, the method returns and the
-        /// existing columns stay unchanged.
+        /// 1 is its back. A failed sheet has no answers, so the next sheet of the same side is taken.
+        /// Each part gets as many columns as that result has answers. If no such result exists,
+        /// such as the back of a folder of one image, the method returns and the existing columns
+        /// stay unchanged.
         /// </summary>
         private void makeHeader(ListView listView, Setting setting, int ansNo)
         {
+            while (ansNo < GlobalObject.Instance.ResultList.Count && GlobalObject.Instance.ResultList[ansNo].Fail)
+            {
+                ansNo += _bBoth ? 2 : 1;
+            }
             if (GlobalObject.Instance.ResultList.Count <= ansNo)
             {
                 return;

@@ -100,10 +100,11 @@ namespace MarkSheetReader.Tests
         public void AnUnreadableScanIsListedAsFailedAndGradingWithNoRecipeSaysSo()
         {
             string scans = Temp.Folder();
-            Sheet.Save(MarksA, Path.Combine(scans, "s1.jpg"));
-            File.WriteAllText(Path.Combine(scans, "s2.jpg"), "not an image");
+            File.WriteAllText(Path.Combine(scans, "s1.jpg"), "not an image");
+            Sheet.Save(MarksA, Path.Combine(scans, "s2.jpg"));
             string message = null;
             string[] rows = null;
+            int columns = 0, tiles = 0;
             Ui.Run(() =>
             {
                 Temp.DataFolder();
@@ -118,9 +119,20 @@ namespace MarkSheetReader.Tests
                 Ui.Click(form, "btnWriting");
                 Screens.Read(form, scans, 0);
                 rows = Screens.Rows(Ui.Get<ListView>(form, "listScore"));
+                columns = Ui.Get<ListView>(form, "listScore").Columns.Count;
+
+                // The failed sheet has no answer to grade.
+                Ui.OnDialog<FormCheckWritting>(f =>
+                {
+                    tiles = Ui.Get<Panel>(f, "panel1").Controls.Count;
+                    Ui.Click(f, "btnCancel");
+                });
+                Ui.Click(form, "btnWriting");
             });
             Assert.Equal("記述問題はありません", message);
-            Assert.Equal(new[] { "s1,," + AnswersA, "s2,失敗" }, rows);
+            Assert.Equal(new[] { "s1,失敗", "s2,," + AnswersA }, rows);
+            Assert.Equal(14, columns);
+            Assert.Equal(1, tiles);
         }
 
         [Fact]
