@@ -424,30 +424,10 @@ namespace JaldaLor
                 return;
             }
 
-            int[] wk = new int[m_SizeX];
-            // Custom column widths are used only when the first width is positive. Otherwise the
-            // width is split evenly across SizeX columns.
-            bool bValid = m_pWidth[0] > 0;
-            if (bValid)
-            {
-                for (int col = 0; col < m_SizeX; col++)
-                {
-                    wk[col] = m_pWidth[col];
-                }
-            }
-
             if (EnableTitle)
             {
                 //タイトルの描画
-                ZalratoSeparatableRectangle rectTitle = null;
-                if (bValid)
-                {
-                    rectTitle = new ZalratoSeparatableRectangle(GetTitleRect(), wk, 1);
-                }
-                else
-                {
-                    rectTitle = new ZalratoSeparatableRectangle(GetTitleRect(), m_SizeX, 1);
-                }
+                ZalratoSeparatableRectangle rectTitle = SeparateColumns(GetTitleRect(), 1);
 
                 // 角丸描画
                 ZalratoDC.enRoundCornerType roundType = ZalratoDC.enRoundCornerType.TopOnly;
@@ -504,15 +484,7 @@ namespace JaldaLor
                 tableRect.Height = rowHight * m_DispNum;
             }
 
-            ZalratoSeparatableRectangle rectTable = null;
-            if (bValid)
-            {
-                rectTable = new ZalratoSeparatableRectangle(tableRect, wk, m_DispNum);
-            }
-            else
-            {
-                rectTable = new ZalratoSeparatableRectangle(tableRect, m_SizeX, m_DispNum);
-            }
+            ZalratoSeparatableRectangle rectTable = SeparateColumns(tableRect, m_DispNum);
 
             for (int posY = 0; posY < m_DispNum; posY++)
             {
@@ -975,8 +947,8 @@ namespace JaldaLor
         }
 
         /// <summary>
-        /// Splits rect into the columns that Paint draws: by TitleWidth when its first width is
-        /// positive, else evenly.
+        /// Splits rect into columns for drawing and hit-testing alike: by TitleWidth when its first
+        /// width is positive, else evenly across SizeX columns.
         /// </summary>
         private ZalratoSeparatableRectangle SeparateColumns(Rectangle rect, int rows)
         {
