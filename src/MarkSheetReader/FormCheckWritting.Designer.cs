@@ -426,10 +426,10 @@ namespace MarkSheetReader
             this.KeyPreview = true;
             this.Name = "FormCheckWritting";
             this.Text = "FormSetString";
-            this.Load += new System.EventHandler(this.FormSetString_Load);
+            this.Load += new System.EventHandler(this.FormCheckWritting_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormCheckWritting_KeyDown);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormCheckWritting_KeyUp);
-            this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.FormSetString_PreviewKeyDown);
+            this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.FormCheckWritting_PreviewKeyDown);
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();
             this.ResumeLayout(false);

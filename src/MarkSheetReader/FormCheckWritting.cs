@@ -72,7 +72,7 @@ namespace MarkSheetReader
         }
 
         /// <summary>ダイアログが表示したきに行う処理</summary>
-        private void FormSetString_Load(object sender, EventArgs e)
+        private void FormCheckWritting_Load(object sender, EventArgs e)
         {
             Refresh();
             enableButton();
@@ -121,7 +121,7 @@ namespace MarkSheetReader
                 }
             }
             // i counts the controls as they are created. The control with ID i is always paired
-            // with item i of whichever list getDateList returns.
+            // with item i of whichever list getDataList returns.
             int i = 0;
             for (int idx = 0; idx < resultListChoice.Count; idx++)
             {
@@ -181,8 +181,7 @@ namespace MarkSheetReader
             {
                 Result res = resultListChoice[idx];
                 ResultAnswer ans = res.getAnswer(q.Number - _setting.QuestionFirstNumber + _setting.IdentityColumnNum);
-                int nn = ans.Judge;
-                _list[idx].Judge = (CheckWrittingCtrl.enJudge)nn;
+                _list[idx].Judge = (CheckWrittingCtrl.enJudge)ans.Judge;
             }
             foreach (var item in _list)
             {
@@ -212,7 +211,7 @@ namespace MarkSheetReader
         }
 
         /// <summary>キーダウンイベント</summary>
-        private void FormSetString_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void FormCheckWritting_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
         }
 
@@ -242,10 +241,8 @@ namespace MarkSheetReader
             lblQuestion.Text = "問題：" + _questionListTmp[_currentID].Number.ToString() + "番";
             lblAnswer.Text = "正解：" + _questionListTmp[_currentID].Answer;
 
-            Question q = _questionListTmp[_currentID];
 
-
-            List<WrittingData> list = getDateList();
+            List<WrittingData> list = getDataList();
 
             if(list.Count == 0)
             {
@@ -259,7 +256,7 @@ namespace MarkSheetReader
                 return;
             }
             int sizeX = panel1.Width / _imageNum - 10;
-            double mag = (double)sizeX / (double)bitmap.Width;
+            double mag = (double)sizeX / bitmap.Width;
             int sizeY = (int)(mag * bitmap.Height);
 
             int row = _imageNum;
@@ -308,7 +305,7 @@ namespace MarkSheetReader
         {
             // The clicked ID is matched against the position in the current view, sorted or
             // unsorted.
-            List<WrittingData> list = getDateList();
+            List<WrittingData> list = getDataList();
 
             int i = 0;
             foreach (var item in list)
@@ -423,7 +420,7 @@ namespace MarkSheetReader
         /// </summary>
         private void firstSelect()
         {
-            List<WrittingData> list = getDateList();
+            List<WrittingData> list = getDataList();
 
             foreach (var item in list)
             {
@@ -442,7 +439,7 @@ namespace MarkSheetReader
         {
             Graphics g = e.Graphics;
             ZalratoDC dc = new ZalratoDC(ref g);
-            List<WrittingData> list = getDateList();
+            List<WrittingData> list = getDataList();
 
             int i = 0;
             // Controls and list items are paired by position. Only CheckWrittingCtrl children
@@ -468,7 +465,7 @@ namespace MarkSheetReader
                 }
             }
         }
-        private List<WrittingData> getDateList()
+        private List<WrittingData> getDataList()
         {
             // SelectNo 0 shows scan order and 1 shows the ink-sorted order.
             if (radSort.SelectNo == 0)
@@ -506,7 +503,7 @@ namespace MarkSheetReader
 
         private void FormCheckWritting_KeyUp(object sender, KeyEventArgs e)
         {
-            List<WrittingData> list = getDateList();
+            List<WrittingData> list = getDataList();
 
             // The first and last selected positions bound the selection. Both stay -1 when nothing
             // is selected.
@@ -714,7 +711,7 @@ namespace MarkSheetReader
                 {
                     // E shows fewer, larger tiles per row and C shows more, smaller ones. The
                     // count stays between 1 and 4.
-                    if (_imageNum > 1)
+                    if (_imageNum > MinImageNum)
                     {
                         _imageNum --;
                         dispList();
@@ -722,7 +719,7 @@ namespace MarkSheetReader
                 }
                 else if (e.KeyCode == Keys.C)
                 {
-                    if(_imageNum < 4)
+                    if(_imageNum < MaxImageNum)
                     {
                         _imageNum ++;
                         dispList();
