@@ -8,7 +8,7 @@ namespace MarkSheetReader
         {
             this.InitializeComponent();
             // Runs after InitializeComponent so the base class sees the controls it creates.
-            base.SetEventHandler(this);
+            this.SetEventHandler(this);
         }
         private void FormMain_Load(object sender, EventArgs e)
         {
@@ -20,10 +20,9 @@ namespace MarkSheetReader
         }
         private void btnSetting_Click(object sender, EventArgs e)
         {
-            FormSetting formSetting = new FormSetting();
             // The dialog is disposed when it closes, so each click builds a fresh form with
             // freshly loaded state.
-            using (formSetting)
+            using (FormSetting formSetting = new FormSetting())
             {
                 formSetting.ShowDialog();
             }
@@ -32,15 +31,14 @@ namespace MarkSheetReader
         {
             // The same handler serves both reading buttons; the sender decides the mode, so true
             // means two-sided reading and any other sender means one-sided.
-            FormScoring formScoring = new FormScoring(sender == this.btnReading2);
-            using (formScoring)
+            using (FormScoring formScoring = new FormScoring(sender == this.btnReading2))
             {
                 formScoring.ShowDialog();
             }
         }
         private void btnExit_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
         private void lblLink_Click(object sender, EventArgs e)
         {
@@ -48,11 +46,11 @@ namespace MarkSheetReader
         }
         private void lblLink_MouseHover(object sender, EventArgs e)
         {
-            base.Cursor = Cursors.Hand;
+            this.Cursor = Cursors.Hand;
         }
         private void lblLink_MouseLeave(object sender, EventArgs e)
         {
-            base.Cursor = Cursors.Default;
+            this.Cursor = Cursors.Default;
         }
         private void lblLinkQualaren_Click(object sender, EventArgs e)
         {
