@@ -147,10 +147,10 @@ namespace MarkSheetReader
             chFileName.Width = 250;
             listHd.Add(chFileName);
 
-            ColumnHeader chRawData = new ColumnHeader();
-            chRawData.Text = "失敗";
-            chRawData.Width = 100;
-            listHd.Add(chRawData);
+            ColumnHeader chFail = new ColumnHeader();
+            chFail.Text = "失敗";
+            chFail.Width = 100;
+            listHd.Add(chFail);
 
 
             for (int secNo = 0; secNo < setting.SectionList.Count; secNo++)

@@ -120,7 +120,6 @@ namespace MarkSheetReader
 
         void setControl()
         {
-            var sectionList = _setting.SectionList;
             cmbPaperSize.DataSource = ZalratoEnumTool<Setting.enPaperType>.EnumNames();
         }
 
@@ -749,10 +748,10 @@ namespace MarkSheetReader
                     System.IO.FileMode.Open,
                     System.IO.FileAccess.Read))
                 {
-                    Bitmap bmp2 = (Bitmap)Bitmap.FromStream(fs);
+                    Bitmap bmp = (Bitmap)Bitmap.FromStream(fs);
                     fs.Close();
-                     _bmp = (Bitmap)bmp2.Clone();
-                    bmp2.Dispose();
+                     _bmp = (Bitmap)bmp.Clone();
+                    bmp.Dispose();
                      this.Cursor = Cursors.Default;
                     _dispMemory = DispMemory.Gray;
                     _bProcImage = false;
@@ -777,7 +776,7 @@ namespace MarkSheetReader
                 if (f.ShowDialog() == DialogResult.OK)
                 {
                     var sRecipeName = f.getInputString();
-                    int err = SettingManager.Save(sRecipeName, (Setting)_setting, _bmp,false);
+                    int err = SettingManager.Save(sRecipeName, _setting, _bmp,false);
                     if (err != 0)
                     {
                         MessageBox.Show("保存失敗");
@@ -976,7 +975,7 @@ namespace MarkSheetReader
                 {
                     if (f.ShowDialog() == DialogResult.OK)
                     {
-                        int err = SettingManager.Save(fileName, (Setting)_setting, _bmp,true);
+                        int err = SettingManager.Save(fileName, _setting, _bmp,true);
                         if (err != 0)
                         {
                             MessageBox.Show("保存失敗");
@@ -1026,7 +1025,7 @@ namespace MarkSheetReader
             int gapY = markH * 7 / 10;
             // The guide mark width in pixels. The horizontal scans stop this far left of the
             // origin so the right-hand guide column is not counted as an answer column.
-            int p2mark = (int)(_setting.SepalateMarkSize / dotSizeX);
+            int sepalateMarkW = (int)(_setting.SepalateMarkSize / dotSizeX);
 
             //原点されたサーチ
             Log("原点サーチ-----------");
@@ -1192,7 +1191,7 @@ namespace MarkSheetReader
 
                 var horzRectX1 = 0;
                 var horzRectY1 = sectionUpperY;
-                var horzRectX2 = orgPosX - p2mark;
+                var horzRectX2 = orgPosX - sepalateMarkW;
                 var horzRectY2 = sectionUpperY + markH;
 
                 histX = new ZalratoHistgram();
@@ -1224,17 +1223,17 @@ namespace MarkSheetReader
                 var c = 0;
                 // The rightmost part ends where a dark run longer than half a mark width is found,
                 // scanning leftward from just left of the guide strip.
-                int scanMaxRIghtPos = markW * 5 / 10;
-                for (int x = histX.GetSize() - p2mark - 1; x >= 0; x--)
+                int scanMaxRightPos = markW * 5 / 10;
+                for (int x = histX.GetSize() - sepalateMarkW - 1; x >= 0; x--)
                 {
 
                     var data = histX.GetData(x);
 
                     if (data > edgePix)
                     {
-                        if (c > scanMaxRIghtPos)
+                        if (c > scanMaxRightPos)
                         {
-                            int pos = (int)(x + c);
+                            int pos = x + c;
                             pos2.Add(pos);
                             Log("横エリア最後の右端:" + (pos).ToString());
                             break;
@@ -1360,12 +1359,12 @@ namespace MarkSheetReader
 
         private void btnDeleteSection_Click(object sender, EventArgs e)
         {
-            int AreatType = selectAreaType;
-            if (AreatType < 0)
+            int iAreaType = selectAreaType;
+            if (iAreaType < 0)
             {
                 return;
             }
-            if (AreatType == 0)
+            if (iAreaType == 0)
             {
                 if (_setting.SectionList.Count > 0)
                 {
@@ -1591,8 +1590,7 @@ namespace MarkSheetReader
             {
                 return;
             }
-            double ratio2 = (double)panel1.Width / _bmp.Width;
-            _mag = ratio2;
+            _mag = (double)panel1.Width / _bmp.Width;
             picDocument.Width = (int)(_bmp.Width * _mag);
             picDocument.Height = (int)(_bmp.Height * _mag);
             picDocument.Invalidate();
@@ -1639,8 +1637,6 @@ namespace MarkSheetReader
 
             double dotSizeX = paperSizeX / memGray.GetSizeX();
             double dotSizeY = paperSizeY / memGray.GetSizeY();
-
-            var threshold = _setting.Threshold;
 
             // Uses the system mark size, the same one picDocument_Paint uses for the purple boxes.
             int markW = (int)(sys.MarkWidth.GetValue() / dotSizeX);

@@ -177,8 +177,7 @@ namespace MarkSheetReader {
                 // Any failure while writing closes the file and returns -1. Rows already written
                 // stay in the file.
                 sw.Close();
-                int error = -1;
-                return error;
+                return -1;
             }
 
             sw.Close();

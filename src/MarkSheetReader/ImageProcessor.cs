@@ -28,15 +28,11 @@ namespace MarkSheetReader
 
             int foundX = 0;
             int foundY = 0;
-            int edgePix = _setting.EdgePix;
             byte threshold = (byte)_setting.Threshold;
-            int markWidth = (int)(_setting.MarkWidth / scaleX);
-            int markHeight = (int)(_setting.MarkHeight / scaleY);
-            int gapX = (int)(_setting.GapX / scaleX);
             // Settings are in paper units; dividing by the paper-per-pixel scale turns them into
             // pixels. For example, a paper width of 210 over 2100 pixels gives a scale of 0.1, so
             // a MarkWidth of 5 becomes 50 pixels.
-            int gapY = (int)(markHeight * 80.0 / 100.0);
+            int markWidth = (int)(_setting.MarkWidth / scaleX);
             bool foundFlagX = false;
             bool foundFlagY = false;
             // Both run thresholds come from markWidth: a column or row counts as dark when more
@@ -123,10 +119,8 @@ namespace MarkSheetReader
             double scaleX = paperX / _mem.GetSizeX();
             double scaleY = paperY / _mem.GetSizeY();
 
-            int edgePix = _setting.EdgePix;
             byte threshold = (byte)_setting.Threshold;
             int markWidth = (int)(_setting.MarkWidth / scaleX);
-            int markHeight = (int)(_setting.MarkHeight / scaleY);
             int sizeX = (int)(markWidth * 50.0 / 100.0);
 
             // 右上
@@ -215,22 +209,19 @@ namespace MarkSheetReader
             return 0;
         }
 
-        public int SearchGuideDots(ZalratoMemory memMono, int offsetX, int offsetY, ref Result _result)
+        public int SearchGuideDots(ZalratoMemory memMono, int offsetX, int offsetY, ref Result result)
         {
-            _result.Clear();
-            _result.Create(_setting.SectionList);
+            result.Clear();
+            result.Create(_setting.SectionList);
 
             double paperX = _setting.PaperSizeX[(int)_setting.PaperType];
             double paperY = _setting.PaperSizeY[(int)_setting.PaperType];
             double scaleX = paperX / memMono.GetSizeX();
             double scaleY = paperY / memMono.GetSizeY();
 
-            int edgePix = _setting.EdgePix;
             byte threshold = (byte)_setting.Threshold;
             int markWidth = (int)(_setting.MarkWidth / scaleX);
             int markHeight = (int)(_setting.MarkHeight / scaleY);
-            int gapX = (int)(_setting.GapX / scaleX);
-            int gapY = (int)(markHeight * 80.0 / 100.0);
             // Integer halving comes before the multiply, so odd sizes round down. For example, 21
             // by 21 pixels gives an area of pi*10*10, about 314, and judgeArea is 188.
             double circleArea = Math.PI * (markWidth / 2) * (markHeight / 2);
@@ -243,7 +234,7 @@ namespace MarkSheetReader
             for (int i = 0; i < _setting.SectionList.Count; i++)
             {
                 Section section = _setting.SectionList[i];
-                ResultSection resultSection = _result.SectionList[i];
+                ResultSection resultSection = result.SectionList[i];
                 Rectangle sectionRect = section.Rect;
 
                 List<int> listX = new List<int>();
@@ -338,7 +329,6 @@ namespace MarkSheetReader
 				for (int j = 0; j < resultSection.PartList.Count; j++)
 				{
 					ResultPart resultPart = resultSection.PartList[j];
-					int markPointYCount = resultPart.MarkPointList.Count;
 					resultPart.AnswerList.Clear();
 					for (int x = 0; x < markPointXCount; x++)
 					{
@@ -373,7 +363,7 @@ namespace MarkSheetReader
 							long pix = memMeasure.Count(mem, rect, 0, threshold);
 							resultAnswer.PixelList.Add((int)pix);
 
-							var mark = (pix > judgeArea) ? true : false;
+							bool mark = pix > judgeArea;
 							resultAnswer.MarkList.Add(mark);
 						}
 

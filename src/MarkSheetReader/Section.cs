@@ -141,24 +141,24 @@ namespace MarkSheetReader
 			return ret;
 		}
 
-		public void MoveCorner(int _currentCorner,Point pos)
+		public void MoveCorner(int corner,Point pos)
 		{
-			MoveCornerSub(_currentCorner, ref _rect, pos);
+			MoveCornerSub(corner, ref _rect, pos);
 		}
-		public void MoveCornerPart(int no, int _currentCorner, Point pos)
+		public void MoveCornerPart(int no, int corner, Point pos)
 		{
 			// The list indexer returns a copy, so the copy is passed by ref and then stored back.
 			Rectangle Rect = _partRectList[no];
-			MoveCornerSub(_currentCorner, ref Rect, pos);
+			MoveCornerSub(corner, ref Rect, pos);
 			_partRectList[no] = Rect;
 		}
 
-		public void MoveCornerSub(int _currentCorner,ref Rectangle Rect, Point pos)
+		public void MoveCornerSub(int corner,ref Rectangle Rect, Point pos)
 		{
 			ZalratoRect rect = new ZalratoRect(Rect);
 
 			// An unknown corner value, such as -1, leaves the rectangle unchanged.
-			switch ((CornerType)_currentCorner)
+			switch ((CornerType)corner)
 			{
 				case CornerType.LeftTop:
 					rect.left	= pos.X;

@@ -104,18 +104,16 @@ namespace MarkSheetReader
 			FileStream fs = new FileStream(bmpPath, FileMode.Open, FileAccess.Read);
 			//読み込んだBitmapのコピーを作成しないと、Streamが開いたまま
 			///になることに注意
-			Bitmap bitPPP = (Bitmap)Image.FromStream(fs);
+			Bitmap bmp = (Bitmap)Image.FromStream(fs);
 			//Streamを閉じる
 			fs.Close();
 
-			img = new Bitmap(bitPPP);
-			bitPPP.Dispose();
-
-			bitPPP = null;
+			img = new Bitmap(bmp);
+			bmp.Dispose();
 
 			memColor = new ZalratoMemoryColor(10, 10, 24); 
 
-			int ret = memColor.Read(bmpPath);
+			memColor.Read(bmpPath);
 
 			return setting;
 

@@ -41,22 +41,22 @@ namespace MarkSheetReader
 			// Results from any earlier run are discarded at the start.
 			GlobalObject.Instance.ResultList.Clear();
 
-			ZalratoFindFile ZalratoFindFile = new ZalratoFindFile();
-			ZalratoFindFile.FindFile(_folder, "*.*", false);
+			ZalratoFindFile findFile = new ZalratoFindFile();
+			findFile.FindFile(_folder, "*.*", false);
 			ZalratoMemoryColor memColor = new ZalratoMemoryColor(1, 1, 24);
 			ZalratoMemoryGray memGray = new ZalratoMemoryGray(1, 1);
 			ZalratoMemoryGray memMono = new ZalratoMemoryGray(1, 1);
 
-			int cnt = ZalratoFindFile.GetFindFileCount();
+			int cnt = findFile.GetFindFileCount();
 			for (int ii = 0; ii < cnt; ii++)
 			{
-				string filepath		= _folder + "\\" + ZalratoFindFile.GetFindFileName(ii);
-				string filepathOrg	= ZalratoFindFile.GetFindFileName(ii);
+				string filepath		= _folder + "\\" + findFile.GetFindFileName(ii);
+				string filepathOrg	= findFile.GetFindFileName(ii);
 				
 				string ex = ZalratoFileManager.GetExtensionNotPiriod(filepath);
 
 				// Processes only files whose extension is bmp, jpg or png.
-				if ((ex != "bmp" && ex != "jpg" && ex != "png") == false)
+				if (ex == "bmp" || ex == "jpg" || ex == "png")
 				{
 					
 					StepMsg = "処理:" + (ii + 1).ToString("D2") +"/" + cnt.ToString("D2") + ":" + filepathOrg;
@@ -113,9 +113,9 @@ namespace MarkSheetReader
 		/// Runs in order: angle, rotation, origin, guide dots, mark positions. Any failure sets
 		/// Fail and skips the remaining steps.
 		/// </summary>
-		void ProcSearch(ZalratoMemoryGray memGray,ZalratoMemoryGray memMono, Setting _setting, Result result)
+		void ProcSearch(ZalratoMemoryGray memGray,ZalratoMemoryGray memMono, Setting setting, Result result)
 		{
-			ImageProcessor imgPro = new ImageProcessor(memGray, _setting);
+			ImageProcessor imgPro = new ImageProcessor(memGray, setting);
 
 			//角度取得
 			double dtheta = 0;
@@ -145,8 +145,8 @@ namespace MarkSheetReader
 			}
 
 			//オフセット算出
-			int offset1 = OrgPos.X - _setting.OrgPoint.X;
-			int offset2 = OrgPos.Y - _setting.OrgPoint.Y;
+			int offset1 = OrgPos.X - setting.OrgPoint.X;
+			int offset2 = OrgPos.Y - setting.OrgPoint.Y;
 
 			//中心ガイドの座標探索
 			int retSearchGuideDots = imgPro.SearchGuideDots(memMono, offset1, offset2, ref result);
@@ -156,16 +156,15 @@ namespace MarkSheetReader
 				return;
 			}
 
-			double pinsaiW = (double)_setting.PaperSizeX[(int)_setting.PaperType];
-			double pinsaiH = (double)_setting.PaperSizeY[(int)_setting.PaperType];
+			double paperW = setting.PaperSizeX[(int)setting.PaperType];
+			double paperH = setting.PaperSizeY[(int)setting.PaperType];
 			// mm per pixel, e.g. 210 mm over 2480 px is about 0.0847, so a 3 mm mark becomes 35 px
 			// after truncation.
-			double w = pinsaiW / memGray.GetSizeX();
-			double h = pinsaiH / memGray.GetSizeY();
+			double w = paperW / memGray.GetSizeX();
+			double h = paperH / memGray.GetSizeY();
 
-			int mw = (int)(_setting.MarkWidth / w);
-			int mh = (int)(_setting.MarkHeight / h);
-			int th = (_setting.Threshold);
+			int mw = (int)(setting.MarkWidth / w);
+			int mh = (int)(setting.MarkHeight / h);
 
 
 
