@@ -170,7 +170,7 @@ namespace JaldaLor
             this.Name = "FormInputText";
             this.Opacity = 0.9D;
             this.Text = "";
-            this.Load += new System.EventHandler(this.AppFormPassWord_Load);
+            this.Load += new System.EventHandler(this.GraphicalFormInputText_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -101,7 +101,7 @@ namespace JaldaLor
             this.Close();
         }
 
-        private void AppFormPassWord_Load(object sender, EventArgs e)
+        private void GraphicalFormInputText_Load(object sender, EventArgs e)
         {
             StartPosition = FormStartPosition.CenterScreen;
 

@@ -21,8 +21,8 @@ namespace JaldaLor
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.GraphicalNumBox_Paint);
 			this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.GraphicalNumBox_MouseDoubleClick);
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.GraphicalNumBox_MouseDown);
-			this.MouseEnter += new System.EventHandler(this.GraphicalButton_MouseEnter);
-			this.MouseLeave += new System.EventHandler(this.GraphicalButton_MouseLeave);
+			this.MouseEnter += new System.EventHandler(this.GraphicalNumBox_MouseEnter);
+			this.MouseLeave += new System.EventHandler(this.GraphicalNumBox_MouseLeave);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.GraphicalNumBox_MouseUp);
 			this.ResumeLayout(false);
 		}

@@ -406,7 +406,7 @@ namespace JaldaLor
         /// <summary>
         /// マウスが活性状態に入った
         /// </summary>
-        void GraphicalButton_MouseEnter(object sender, EventArgs e)
+        void GraphicalNumBox_MouseEnter(object sender, EventArgs e)
 		{
 			// A disabled box gets no hover highlight.
 			if ( this.Enabled == false )	return;
@@ -422,7 +422,7 @@ namespace JaldaLor
         /// <summary>
         /// マウスが範囲外に出た
         /// </summary>
-        void GraphicalButton_MouseLeave(object sender, EventArgs e)
+        void GraphicalNumBox_MouseLeave(object sender, EventArgs e)
 		{
 			// タッチパネルモード以外の時ははじめだけ判定
 			if ( !TouchPanelMode )
