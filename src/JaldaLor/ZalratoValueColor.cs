@@ -37,9 +37,9 @@ namespace JaldaLor
         {
             base.CopyValue(other);
             // Throws if the other value is not a colour value.
-            ZalratoValueColor count = (ZalratoValueColor)other as ZalratoValueColor;
-            m_Value = count.m_Value;
-            m_ValueInit = count.m_ValueInit;
+            ZalratoValueColor val = other as ZalratoValueColor;
+            m_Value = val.m_Value;
+            m_ValueInit = val.m_ValueInit;
         }
 
         //--------------------------------------------------------------------------------------

@@ -47,8 +47,8 @@ namespace JaldaLor
         {
             base.CopyValue(other);
             // Throws if the other value is not a date-and-time value.
-            ZalratoValueDateTime count = (ZalratoValueDateTime)other as ZalratoValueDateTime;
-            m_Value = count.m_Value;
+            ZalratoValueDateTime val = other as ZalratoValueDateTime;
+            m_Value = val.m_Value;
         }
 
         //--------------------------------------------------------------------------------------

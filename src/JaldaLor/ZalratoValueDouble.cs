@@ -75,10 +75,10 @@ namespace JaldaLor
             base.CopyValue(other);
             // Throws if the other value is not a double value. The start value is not copied, so
             // Init afterwards still uses this object's own start value.
-            ZalratoValueDouble count = (ZalratoValueDouble)other as ZalratoValueDouble;
-            m_Value = count.m_Value;
-            m_ValueMax = count.m_ValueMax;
-            m_ValueMin = count.m_ValueMin;
+            ZalratoValueDouble val = other as ZalratoValueDouble;
+            m_Value = val.m_Value;
+            m_ValueMax = val.m_ValueMax;
+            m_ValueMin = val.m_ValueMin;
         }
         #region 値操作
         //--------------------------------------------------------------------------------------

@@ -90,13 +90,13 @@ namespace JaldaLor
         public override void CopyValue(ZalratoValueBase other)
         {
             base.CopyValue(other);
-            ZalratoValueEnum count = (ZalratoValueEnum)other as ZalratoValueEnum;
-            m_Value = count.m_Value;
-            m_ValueNum = count.m_ValueNum;
+            ZalratoValueEnum val = other as ZalratoValueEnum;
+            m_Value = val.m_Value;
+            m_ValueNum = val.m_ValueNum;
 
             // The display texts are copied item by item, so later changes to the other list do not
             // affect this one. They are taken before the clear, as a clone shares this list.
-            List<string> dispList = count._dispList.ToList();
+            List<string> dispList = val._dispList.ToList();
             this._dispList.Clear();
             for(int i=0;i< dispList.Count;i++)
             {

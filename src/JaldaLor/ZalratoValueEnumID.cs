@@ -43,10 +43,10 @@ namespace JaldaLor
             base.CopyValue(other);
             // The display texts, value and count are copied by the base class. Here the ID list is
             // also copied item by item. Throws if the other value is not an ID choice.
-            ZalratoValueEnumID count = (ZalratoValueEnumID)other as ZalratoValueEnumID;
+            ZalratoValueEnumID val = other as ZalratoValueEnumID;
 
             // The IDs are taken before the clear, as a clone shares this list.
-            List<int> idList = count._idList.ToList();
+            List<int> idList = val._idList.ToList();
             this._idList.Clear();
             for (int i = 0; i < idList.Count; i++)
             {
