@@ -168,7 +168,7 @@ namespace JaldaLor
 			// Brightness (0..1) is scaled by alpha rather than 255, so an opaque white pixel gives
 			// 1.0*255 = 255 and a fully transparent one gives 0.
 			float f = col.GetBrightness() * col.A;
-			byte b = (byte) f; ;
+			byte b = (byte) f;
 			return b;
 		}
 		public override Color GetPixelColor(int x, int y)
@@ -607,7 +607,7 @@ namespace JaldaLor
 		{
 			Color col = _bmp.GetPixel(x, y);
 			float f = col.GetBrightness() * col.A;
-			byte b = (byte)f; ;
+			byte b = (byte)f;
 			return b;
 		}
 

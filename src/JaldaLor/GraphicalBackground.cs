@@ -198,7 +198,7 @@ namespace JaldaLor
                 case enumBackgroundStyle.Dot:
                     {
                         int pitch = Pitch;
-                        int line_width = this.LineWidth; ;
+                        int line_width = this.LineWidth;
                         // Dots start one pitch in from each edge. With Pitch 10 on 226x213, x runs
                         // 10..210 and y runs 10..200.
                         rect.Inflate(-pitch, -pitch);
@@ -217,7 +217,7 @@ namespace JaldaLor
                 case enumBackgroundStyle.LinesHor:
                     {
                         int pitch = Pitch;
-                        int line_width = this.LineWidth; ;
+                        int line_width = this.LineWidth;
                         for (int y = rect.Top; y < rect.Bottom; y += pitch)
                         {
                             {
@@ -231,7 +231,7 @@ namespace JaldaLor
                 case enumBackgroundStyle.LinesVer:
                     {
                         int pitch = Pitch;
-                        int line_width = this.LineWidth; ;
+                        int line_width = this.LineWidth;
                         for (int x = rect.Left; x < rect.Right; x += pitch)
                         {
                             {
@@ -261,11 +261,11 @@ namespace JaldaLor
                                 // may reach past rect and are clipped by the control.
                                 if (divY % 2 == 0)
                                 {
-                                    bo = (divX % 2 == 0 ? true : false);
+                                    bo = divX % 2 == 0;
                                 }
                                 else
                                 {
-                                    bo = (divX % 2 == 1 ? true : false);
+                                    bo = divX % 2 == 1;
                                 }
                                 Color fillcol = this.BaseColor;
                                 if (bo == false)

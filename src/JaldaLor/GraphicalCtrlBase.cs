@@ -76,8 +76,7 @@ namespace JaldaLor
             // Each channel is scaled to rate percent and alpha becomes opaque. For example
             // (200,100,50) at 20 gives (40,20,10).
             Color col_lig = Color.FromArgb(col.R * rate / 100, col.G * rate / 100, col.B * rate / 100);
-            Color col_ret = col_lig;
-            return col_ret;
+            return col_lig;
         }
 
         public Color GetLightFillColor(Color col, int rate = 20)

@@ -434,7 +434,7 @@ namespace JaldaLor
         public void DrawText(Rectangle rect, string text, int size, Color color, int alignment = 0, bool bVertical = false)
         {
             StringFormat sf = new StringFormat();
-            Font f = null; ;
+            Font f = null;
             bool err = false;
 
             try
@@ -540,7 +540,7 @@ namespace JaldaLor
         public void GradationLine(Point pos1, Point pos2, Color color, int rate, int lineWidth = 1, DashStyle dashStyle = DashStyle.Solid)
         {
             Pen pen = MakeGradationLinePen(color, rate, pos1, pos2, lineWidth);
-            pen.DashStyle = dashStyle; ;
+            pen.DashStyle = dashStyle;
             _g.DrawLine(pen, pos1, pos2);
             // This updates the current position, as LineTo does, so a following LineTo continues
             // from pos2.
@@ -691,8 +691,8 @@ namespace JaldaLor
             if (angleNum < 3)//角数が３未満はエラー
                 return;
             System.Drawing.Brush brush = new System.Drawing.SolidBrush(color);
-            ZalratoRect rectZalrato = new ZalratoRect(rect);
-            Point center = rectZalrato.CenterPoint();
+            ZalratoRect rectt = new ZalratoRect(rect);
+            Point center = rectt.CenterPoint();
             int radius = rect.Width / 2;
 
             //座標算出
@@ -1156,7 +1156,7 @@ namespace JaldaLor
             // The width is rounded down to a multiple of 8 so that each 24-bit row (width*3 bytes)
             // is a multiple of 4 bytes, which makes the row stride match width*3 without padding.
             // For example, Width=103 gives width=96 and 288 bytes per row.
-            int width = Width / 8 * 8; ;
+            int width = Width / 8 * 8;
 
             Bitmap ShadowBMP = new Bitmap(width, Height, PixelFormat.Format24bppRgb);
             Rectangle fullrect = new Rectangle(0, 0, width, Height);

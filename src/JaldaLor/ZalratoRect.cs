@@ -178,7 +178,7 @@ namespace JaldaLor
 			// The object casts compare references instead of calling this operator again.
 			if ((object)rect2 == null)
 			{
-				return ((object)rect1 == null) ? true : false;
+				return (object)rect1 == null;
 			}
 			if ((object)rect1 == null)
 			{

@@ -63,11 +63,11 @@ namespace JaldaLor
         }
         public bool IsFileType_File()
         {
-            return m_FileType == FileType.FileType_File ? true : false;
+            return m_FileType == FileType.FileType_File;
         }
         public bool IsFileType_Directory()
         {
-            return m_FileType == FileType.FileType_Directory ? true : false;
+            return m_FileType == FileType.FileType_Directory;
         }
         public void SetFileName(String str)
         {
@@ -118,20 +118,20 @@ namespace JaldaLor
         {
             m_List.DeleteAll();
 
-            string[] directoryPathArray = null;
+            string[] filePathArray = null;
             if (bAllDirectory)
             {
-                directoryPathArray = Directory.GetFiles(szDir, szFind, SearchOption.AllDirectories);
+                filePathArray = Directory.GetFiles(szDir, szFind, SearchOption.AllDirectories);
             }
             else
             {
-                directoryPathArray = Directory.GetFiles(szDir, szFind, SearchOption.TopDirectoryOnly);
+                filePathArray = Directory.GetFiles(szDir, szFind, SearchOption.TopDirectoryOnly);
             }
             // Files are taken in name order, as Windows lists them, whatever the file system
             // returns; two-sided reading pairs them by this order.
-            Array.Sort(directoryPathArray, StringComparer.OrdinalIgnoreCase);
+            Array.Sort(filePathArray, StringComparer.OrdinalIgnoreCase);
 
-            foreach (string path in directoryPathArray)
+            foreach (string path in filePathArray)
             {
                 ZalratoFile f = new ZalratoFile();
 
