@@ -1350,7 +1350,7 @@ namespace MarkSheetReader
         private void btnAddSection_Click(object sender, EventArgs e)
         {
             // Caps sections at 3 so the one-digit node numbers stay valid.
-            if (_setting.SectionList.Count <= 2)
+            if (_setting.SectionList.Count < Setting.MaxSection)
             {
                 _setting.SectionList.Add(new Section());
             }
@@ -1410,7 +1410,7 @@ namespace MarkSheetReader
                 var area = _setting.SectionList[index];
                 // Caps parts at 3 per section. New parts start as an empty rectangle, to be drawn
                 // by mouse.
-                if (area.PartRectList.Count < 3)
+                if (area.PartRectList.Count < Section.MaxArea)
                 {
                     area.PartRectList.Add(new Rectangle());
                 }
@@ -1765,9 +1765,9 @@ namespace MarkSheetReader
         private void radOutputMode1_Click(object sender, EventArgs e)
         {
             if(radOutputMode1.Checked){
-                _setting.WrittingOutputMode = 0;
+                _setting.WrittingOutputMode = (int)Setting.enumOutputMode.String;
             }else{
-                _setting.WrittingOutputMode = 1;
+                _setting.WrittingOutputMode = (int)Setting.enumOutputMode.Number;
             }
         }
 

@@ -161,7 +161,7 @@ namespace MarkSheetReader
 							int rCnt = ra.RowCount;
 							for (int rr = 0; rr < rCnt; rr++)
 							{
-								if (setting.WrittingOutputMode == 0)
+								if (setting.WrittingOutputMode == (int)Setting.enumOutputMode.String)
 								{
 									strData += WrittingStringArray[ra.Judge] + ",";
 								}
@@ -231,7 +231,7 @@ namespace MarkSheetReader
 							int rCnt = ra.RowCount;
 							for(int rr=0;rr<rCnt;rr++)
 							{
-								if(outputMode==0)
+								if(outputMode==(int)Setting.enumOutputMode.String)
 								{
 									strList.Add(WrittingStringArray[ra.Judge]);
 								}

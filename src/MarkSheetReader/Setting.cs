@@ -164,7 +164,7 @@ namespace MarkSheetReader
 		}
 		public bool IsWrittingOutputMode_String
 		{
-			get { return WrittingOutputMode == 0; }
+			get { return WrittingOutputMode == (int)enumOutputMode.String; }
 
 		}
 		public double ColumnHeight { get; set; }
@@ -201,7 +201,7 @@ namespace MarkSheetReader
 			Threshold	= 220;
 			PaperType	= enPaperType.A4;
 			OrgPoint	= new Point(0,0);
-			WrittingOutputMode = 0;
+			WrittingOutputMode = (int)enumOutputMode.String;
 			ColumnHeight = 10;
 			IdentityColumnNum = 4;
 			QuestionFirstNumber = 1;
