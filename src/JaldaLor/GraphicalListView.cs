@@ -393,12 +393,12 @@ namespace JaldaLor
                 dc.FrameRect(dispRect, this.LineColor);
                 if (m_SizeX > 0 || m_SizeY > 0)
                 {
-                    ZalratoSeparatableRectangle stableTableRectangleTemp = new ZalratoSeparatableRectangle(dispRect, m_SizeX, m_SizeY);
+                    ZalratoSeparatableRectangle tableRectangle = new ZalratoSeparatableRectangle(dispRect, m_SizeX, m_SizeY);
                     for (int j = 0; j < m_SizeY; j++)
                     {
                         for (int i = 0; i < m_SizeX; i++)
                         {
-                            Rectangle rectItem = stableTableRectangleTemp.GetSeparateRect(i, j);
+                            Rectangle rectItem = tableRectangle.GetSeparateRect(i, j);
                             dc.FrameRect(rectItem, this.LineColor);
                         }
                     }
@@ -839,12 +839,12 @@ namespace JaldaLor
                 {
                     // The header is hit-tested with the column widths it is drawn with. If nothing
                     // matches, column 0 is sorted.
-                    ZalratoSeparatableRectangle SeparatableRectangle = SeparateColumns(rect, 1);
+                    ZalratoSeparatableRectangle rectTitle = SeparateColumns(rect, 1);
 
                     int x = 0;
                     for (int i = 0; i < m_SizeX; i++)
                     {
-                        if (SeparatableRectangle.GetSeparateRect(i, 0).Contains(pos))
+                        if (rectTitle.GetSeparateRect(i, 0).Contains(pos))
                         {
                             x = i;
                             break;

@@ -955,11 +955,9 @@ namespace JaldaLor
         {
             Rect(rect, BackColor);
             DashStyle dashStyle = DashStyle.Solid;
-            Pen LineColor1 = new Pen(Color.White, 1);
             MoveTo(rect.Left, rect.Bottom);
             LineTo(rect.Left, rect.Top, Color.White, 1, dashStyle);
             LineTo(rect.Right, rect.Top, Color.White, 1, dashStyle);
-            Pen LineColor2 = new Pen(Color.Black, 1);
             LineTo(rect.Right, rect.Bottom, Color.Black, 1, dashStyle);
             LineTo(rect.Left, rect.Bottom, Color.Black, 1, dashStyle);
             DrawText(rect, str, fontsize, TextColor, Align, false);
@@ -1111,7 +1109,6 @@ namespace JaldaLor
         /// <summary>平行四辺形を描画する</summary>
         public void Parallelogram(Rectangle rect, double rate, Color LineColor, int LineWidth)
         {
-            Pen LineBrush = new Pen(LineColor, LineWidth);
             Point gp1 = new Point((int)(rect.Left + rect.Width * rate), rect.Top);
             Point gp2 = new Point((int)(rect.Right - rect.Width * rate), rect.Bottom);
             DashStyle dashStyle = DashStyle.Solid;

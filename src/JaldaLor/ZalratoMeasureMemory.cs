@@ -286,7 +286,7 @@ namespace JaldaLor
 			{
                 byte* ptr = null;
 
-				//TRect,CMemoryの共通領域を取り出す。
+				//ZalratoRect,ZalratoMemoryの共通領域を取り出す。
 				rect = rect & pMem.GetRect();
 
 				// The rect is first clipped to the image. Here mabiki thins rows only: 0 scans
