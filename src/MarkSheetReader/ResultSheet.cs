@@ -161,7 +161,7 @@ namespace MarkSheetReader
 							int rCnt = ra.RowCount;
 							for (int rr = 0; rr < rCnt; rr++)
 							{
-								if (setting.WrittingOutputMode == (int)Setting.enumOutputMode.String)
+								if (setting.IsWrittingOutputMode_String)
 								{
 									strData += WrittingStringArray[ra.Judge] + ",";
 								}
